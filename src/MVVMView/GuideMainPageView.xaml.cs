@@ -1,0 +1,10 @@
+using DorveMex.MessagesAndEvents;
+using DorveMex.MVVMViewModel;
+using DorveMex.Services;
+
+namespace DorveMex.MVVMView
+{
+    public partial class GuideMainPageView : Grid
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace DorveMex.MVVMView;
+
+[XamlCompilation(XamlCompilationOptions.Compile)]
+public partial class GuidePage : ContentPage
+{
+}

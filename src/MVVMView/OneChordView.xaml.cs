@@ -1,0 +1,16 @@
+namespace DorveMex.MVVMView;
+
+using DorveMex.ViewModels;
+using DorveMex.Models;
+
+[XamlCompilation(XamlCompilationOptions.Compile)]
+public partial class OneChordView : StackLayout
+{
+/// <summary>
+/// InitializeComponent must run first; it builds the XAML-declared children.
+/// </summary>
+public OneChordView()
+{
+	InitializeComponent();
+}
+}

@@ -1,0 +1,5 @@
+namespace DorveMex.MVVMView;
+
+public partial class TuningViewPresets : Grid
+{
+}
