@@ -1,7 +1,6 @@
 using System.Globalization;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Controls.Shapes;
-using DorveMex.Views;
 using System.Threading;
 using DorveMex.Resources.Lang;
 
@@ -48,11 +47,14 @@ public partial class App : Application
         // Runs after the culture is set so localized resources in the XAML are resolved in the
         // chosen language.
         InitializeComponent();
-	}
+        currentApp = this;
 
-	protected override Window CreateWindow(IActivationState? activationState)
-	{
-		return new Window(new MainPage());
+		MainPage = new NavigationPage(new ContentPage { Title = "DorveMex" }) 
+		{ 
+			BarBackgroundColor = (Color)Current.Resources["appBackDarkColor"], 
+			BarTextColor = Colors.White 
+		};
+        currentAppMainPage = MainPage;
 	}
 
 	// Note cell for B flat: coloured background, overlay ellipse and localized note name

@@ -4,21 +4,6 @@ using DorveMex.Resources.Lang;
 namespace DorveMex;
 public partial class App : Application
 {
-	/// <summary>
-	/// Wraps the main page in a navigation page so a bar shows; its colour comes from an
-	/// application resource, which must exist before this runs.
-	/// </summary>
-	public App()
-	{
-		InitializeComponent();
-
-		MainPage = new NavigationPage(new MainPage()) 
-		{ 
-			BarBackgroundColor = (Color)Current.Resources["appBackDarkColor"], 
-			BarTextColor = Colors.White 
-		};
-	}
-
 	protected override void OnStart()
 	{
 	}

@@ -1,0 +1,339 @@
+// Host stand-in: starts the app as a platform does, prints the page shown as a tree,
+// and runs the user's commands on it.
+using System.Collections;
+using System.Reflection;
+using Microsoft.Maui.Controls.Internals;
+using Microsoft.Maui.Dispatching;
+using Microsoft.Maui.Hosting;
+using CommunityToolkit.Maui.Behaviors;
+
+namespace DorveMex.Host;
+
+// The app's services, plus the alert delegates a platform would register.
+class HostServices : IServiceProvider, IKeyedServiceProvider
+{
+    readonly IServiceProvider app;
+    readonly IKeyedServiceProvider alerts;
+    public HostServices(IServiceProvider app)
+    {
+        this.app = app;
+        var services = new ServiceCollection();
+        Alerts.Register(services);
+        alerts = (IKeyedServiceProvider)services.BuildServiceProvider();
+    }
+    public object GetService(Type serviceType) => serviceType == typeof(IServiceProvider) || serviceType == typeof(IKeyedServiceProvider) ? this : app.GetService(serviceType);
+    public object GetKeyedService(Type serviceType, object serviceKey) =>
+        alerts.GetKeyedService(serviceType, serviceKey) ?? (app as IKeyedServiceProvider)?.GetKeyedService(serviceType, serviceKey);
+    public object GetRequiredKeyedService(Type serviceType, object serviceKey) =>
+        GetKeyedService(serviceType, serviceKey) ?? throw new InvalidOperationException($"no service {serviceType} {serviceKey}");
+}
+
+public class HostApp
+{
+    public UiContext Ui { get; } = new();
+    public Window Window { get; private set; }
+    public MauiApp MauiApp { get; private set; }
+
+    // Where the app's package files (sounds, pictures) are: the src/ folder.
+    public static string FindSourceFolder()
+    {
+        for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
+        {
+            var src = Path.Combine(dir.FullName, "src");
+            if (File.Exists(Path.Combine(src, "DorveMex.csproj"))) return src;
+        }
+        return Directory.GetCurrentDirectory();
+    }
+
+    public void Start(string dataFolder = null)
+    {
+        Ui.Thread = Thread.CurrentThread;
+        SynchronizationContext.SetSynchronizationContext(Ui);
+        dataFolder ??= Environment.GetEnvironmentVariable("DORVEMEX_DATA") ?? Path.Combine(Directory.GetCurrentDirectory(), ".hostdata");
+        Essentials.Install(FindSourceFolder(), dataFolder);
+        DispatcherProvider.SetCurrent(new HostDispatcher(Ui));
+
+        MauiApp = MauiProgram.CreateMauiApp();
+        var services = new HostServices(MauiApp.Services);
+        var context = new MauiContext(services);
+        var application = MauiApp.Services.GetRequiredService<IApplication>();
+        Window = (Window)application.CreateWindow(new ActivationState(context));
+        Window.Handler = new HostElementHandler(context);
+        Alerts.Subscribe(Window);
+        ((IWindow)Window).Created();
+        ((IWindow)Window).Activated();
+        Settle();
+    }
+
+    public Page CurrentPage
+    {
+        get
+        {
+            Page page = Window.Page;
+            while (true)
+            {
+                if (page.Navigation.ModalStack.Count > 0 && page.Navigation.ModalStack[^1] != page) page = page.Navigation.ModalStack[^1];
+                else if (page is NavigationPage nav && nav.CurrentPage != null) page = nav.CurrentPage;
+                else if (page is FlyoutPage flyout) page = flyout.Detail;
+                else if (page is TabbedPage tabs && tabs.CurrentPage != null) page = tabs.CurrentPage;
+                else return page;
+            }
+        }
+    }
+
+    public void Settle(int quietMs = 400)
+    {
+        EnablePages(Window.Page);
+        Ui.RunUntilIdle(quietMs);
+        EnablePages(Window.Page);
+    }
+
+    static void EnablePages(Page page)
+    {
+        if (page == null) return;
+        page.IsPlatformEnabled = true;
+        foreach (var modal in page.Navigation.ModalStack) EnablePages(modal);
+        if (page is NavigationPage nav) foreach (var p in nav.Navigation.NavigationStack) p.IsPlatformEnabled = true;
+    }
+
+    // ---------- the tree ----------
+
+    public string Render() { var sb = new System.Text.StringBuilder(); Render(CurrentPage, 0, sb, new Dictionary<object, string>()); return sb.ToString(); }
+
+    static Dictionary<object, string> NamesIn(Element element)
+    {
+        var result = new Dictionary<object, string>(ReferenceEqualityComparer.Instance);
+        var scope = NameScope.GetNameScope(element) as NameScope;
+        var field = typeof(NameScope).GetField("_names", BindingFlags.NonPublic | BindingFlags.Instance);
+        if (scope != null && field?.GetValue(scope) is IDictionary names)
+            foreach (DictionaryEntry e in names) result[e.Value] = (string)e.Key;
+        return result;
+    }
+
+    public static string NameOf(Element element)
+    {
+        for (Element e = element; e != null; e = e.Parent)
+            if (NamesIn(e).TryGetValue(element, out var name)) return name;
+        return null;
+    }
+
+    static string Describe(object o)
+    {
+        var parts = new List<string> { o.GetType().Name };
+        if (o is Element el && NameOf(el) is string name) parts.Add("#" + name);
+        string text = o switch
+        {
+            Page p => p.Title,
+            Button b => b.Text,
+            Label l => l.FormattedText?.ToString() is string f && f.Length > 0 ? f : l.Text,
+            Entry en => $"'{en.Text}'" + (string.IsNullOrEmpty(en.Placeholder) ? "" : $" ({en.Placeholder})"),
+            Editor ed => $"'{ed.Text}'",
+            SearchBar sb => $"'{sb.Text}'",
+            Span s => s.Text,
+            CheckBox c => c.IsChecked ? "[x]" : "[ ]",
+            Switch s => s.IsToggled ? "on" : "off",
+            RadioButton r => (r.IsChecked ? "(o) " : "( ) ") + r.Content,
+            Image i => i.Source?.ToString(),
+            ImageButton ib => ib.Source?.ToString(),
+            _ => null
+        };
+        if (!string.IsNullOrEmpty(text)) parts.Add($"\"{text.Replace("\n", "\\n")}\"");
+        if (o is VisualElement ve)
+        {
+            if (!ve.IsEnabled) parts.Add("(disabled)");
+            if (ve.Opacity == 0) parts.Add("(transparent)");
+        }
+        return string.Join(" ", parts);
+    }
+
+    static void Render(object o, int depth, System.Text.StringBuilder sb, Dictionary<object, string> seen)
+    {
+        var pad = new string(' ', depth * 2);
+        if (o is VisualElement ve && !ve.IsVisible) { sb.AppendLine(pad + Describe(o) + " (hidden)"); return; }
+        sb.AppendLine(pad + Describe(o));
+        if (o is ItemsView items) { RenderItems(items.ItemsSource, items.ItemTemplate, items, depth + 1, sb, seen, (items as CarouselView)?.Position); return; }
+        if (o is ListView list) { RenderItems(list.ItemsSource, list.ItemTemplate, list, depth + 1, sb, seen, null); return; }
+        if (o is Picker picker)
+        {
+            for (int i = 0; i < picker.Items.Count; i++) sb.AppendLine($"{pad}  [{i}]{(i == picker.SelectedIndex ? "*" : "")} {picker.Items[i]}");
+            return;
+        }
+        if (o is IVisualTreeElement tree)
+            foreach (var child in tree.GetVisualChildren()) Render(child, depth + 1, sb, seen);
+        if (o is Label label && label.FormattedText != null) return;
+    }
+
+    static void RenderItems(IEnumerable source, DataTemplate template, Element owner, int depth, System.Text.StringBuilder sb, Dictionary<object, string> seen, int? position)
+    {
+        if (source == null) return;
+        var pad = new string(' ', depth * 2);
+        int i = 0;
+        foreach (var item in source)
+        {
+            var mark = position == i ? "*" : "";
+            var t = template is DataTemplateSelector sel ? sel.SelectTemplate(item, owner) : template;
+            if (t?.CreateContent() is object content)
+            {
+                if (content is ViewCell cell) content = cell.View;
+                else if (content is TextCell tc) { tc.BindingContext = item; sb.AppendLine($"{pad}[{i}]{mark} {tc.Text} {tc.Detail}"); i++; continue; }
+                if (content is BindableObject bo) bo.BindingContext = item;
+                if (content is Element e) e.Parent = owner;
+                sb.AppendLine($"{pad}[{i}]{mark}");
+                Render(content, depth + 1, sb, seen);
+            }
+            else sb.AppendLine($"{pad}[{i}]{mark} {item}");
+            i++;
+        }
+    }
+
+    // ---------- finding ----------
+
+    IEnumerable<Element> All(Element root)
+    {
+        yield return root;
+        if (root is IVisualTreeElement tree)
+            foreach (var child in tree.GetVisualChildren().OfType<Element>())
+                foreach (var e in All(child)) yield return e;
+    }
+
+    public Element Find(string key)
+    {
+        var page = CurrentPage;
+        var all = All(page).ToList();
+        bool Shown(Element e) { for (var x = e; x != null; x = x.Parent) if (x is VisualElement v && !v.IsVisible) return false; return true; }
+        return all.FirstOrDefault(e => NameOf(e) == key && Shown(e))
+            ?? all.FirstOrDefault(e => NameOf(e) == key)
+            ?? all.FirstOrDefault(e => Shown(e) && TextOf(e) == key)
+            ?? all.FirstOrDefault(e => TextOf(e) == key);
+    }
+
+    static string TextOf(Element e) => e switch { Button b => b.Text, Label l => l.Text, Page p => p.Title, Span s => s.Text, _ => null };
+
+    // ---------- commands ----------
+
+    public void Tap(Element e)
+    {
+        switch (e)
+        {
+            case Button b: b.SendClicked(); break;
+            case ImageButton ib: ((IButton)ib).Clicked(); break;
+            case CheckBox c: c.IsChecked = !c.IsChecked; break;
+            case Switch s: s.IsToggled = !s.IsToggled; break;
+            case RadioButton r: r.IsChecked = true; break;
+            default:
+                for (var x = e; x != null; x = x.Parent)
+                    if (x is View v && v.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault() is TapGestureRecognizer tap)
+                    {
+                        var send = typeof(TapGestureRecognizer).GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).First(m => m.Name == "SendTapped");
+                        send.Invoke(tap, send.GetParameters().Length == 2 ? new object[] { v, null } : new object[] { v });
+                        return;
+                    }
+                throw new InvalidOperationException($"{Describe(e)} can't be tapped");
+        }
+    }
+
+    public void LongPress(Element e)
+    {
+        for (var x = e; x != null; x = x.Parent)
+            if (x is VisualElement v && v.Behaviors.OfType<TouchBehavior>().FirstOrDefault() is TouchBehavior touch) { touch.RaiseLongPress(); return; }
+        throw new InvalidOperationException($"{Describe(e)} has no long press");
+    }
+
+    public void Type(Element e, string text)
+    {
+        switch (e)
+        {
+            case Entry en: en.Text = text; en.SendCompleted(); break;
+            case SearchBar sb: sb.Text = text; sb.OnSearchButtonPressed(); break;
+            case Editor ed: ed.Text = text; ed.SendCompleted(); break;
+            default: throw new InvalidOperationException($"{Describe(e)} takes no text");
+        }
+    }
+
+    public void Select(Element e, int index)
+    {
+        switch (e)
+        {
+            case CarouselView cv: cv.Position = index; break;
+            case SelectableItemsView sv: sv.SelectedItem = sv.ItemsSource.Cast<object>().ElementAt(index); break;
+            case ListView lv: lv.SelectedItem = lv.ItemsSource.Cast<object>().ElementAt(index); break;
+            case Picker p: p.SelectedIndex = index; break;
+            default: throw new InvalidOperationException($"{Describe(e)} has no items");
+        }
+    }
+
+    public void Swipe(Element e, SwipeDirection direction)
+    {
+        if (e is CarouselView cv)
+        {
+            var count = cv.ItemsSource?.Cast<object>().Count() ?? 0;
+            var next = cv.Position + (direction == SwipeDirection.Left ? 1 : -1);
+            if (cv.Loop && count > 0) next = (next + count) % count;
+            cv.Position = Math.Clamp(next, 0, Math.Max(0, count - 1));
+            return;
+        }
+        for (var x = e; x != null; x = x.Parent)
+            if (x is View v && v.GestureRecognizers.OfType<SwipeGestureRecognizer>().FirstOrDefault(s => s.Direction.HasFlag(direction)) is SwipeGestureRecognizer swipe)
+            {
+                swipe.SendSwiped(v, direction);
+                return;
+            }
+        throw new InvalidOperationException($"{Describe(e)} can't be swiped {direction}");
+    }
+
+    public void Back()
+    {
+        var nav = Window.Page.Navigation;
+        if (nav.ModalStack.Count > 0) nav.PopModalAsync();
+        else if (nav.NavigationStack.Count > 1) nav.PopAsync();
+        else Console.WriteLine("[back] already on the first page");
+    }
+
+    // Runs one command line; false on quit.
+    public bool Run(string line)
+    {
+        var words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0 || words[0].StartsWith('#')) return true;
+        var rest = words.Length > 1 ? words[1].Trim() : "";
+        try
+        {
+            switch (words[0])
+            {
+                case "quit": return false;
+                case "show": break;
+                case "back": Back(); break;
+                case "tap": Tap(Need(rest)); break;
+                case "longpress": LongPress(Need(rest)); break;
+                case "type":
+                    {
+                        var parts = rest.Split(' ', 2);
+                        Type(Need(parts[0]), parts.Length > 1 ? parts[1] : "");
+                        break;
+                    }
+                case "select":
+                    {
+                        var parts = rest.Split(' ', 2);
+                        Select(Need(parts[0]), int.Parse(parts[1]));
+                        break;
+                    }
+                case "swipe":
+                    {
+                        var parts = rest.Split(' ', 2);
+                        Swipe(Need(parts[0]), Enum.Parse<SwipeDirection>(parts[1], true));
+                        break;
+                    }
+                default: Console.WriteLine($"[host] unknown command {words[0]}: show, tap, longpress, type, select, swipe, back, quit"); return true;
+            }
+        }
+        catch (Exception ex)
+        {
+            var inner = ex is TargetInvocationException { InnerException: not null } t ? t.InnerException : ex;
+            Console.WriteLine($"[host] {inner.GetType().Name}: {inner.Message}");
+        }
+        Settle();
+        Console.Write(Render());
+        return true;
+    }
+
+    Element Need(string key) => Find(key) ?? throw new InvalidOperationException($"nothing named or reading '{key}' on this page");
+}
