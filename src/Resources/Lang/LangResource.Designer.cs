@@ -122,6 +122,12 @@ namespace DorveMex.Resources.Lang {
             }
         }
         
+        internal static string Back {
+            get {
+                return ResourceManager.GetString("Back", resourceCulture);
+            }
+        }
+        
         internal static string BackToTag {
             get {
                 return ResourceManager.GetString("BackToTag", resourceCulture);
@@ -650,6 +656,24 @@ namespace DorveMex.Resources.Lang {
             }
         }
         
+        internal static string GammeMatchNoneText {
+            get {
+                return ResourceManager.GetString("GammeMatchNoneText", resourceCulture);
+            }
+        }
+        
+        internal static string GammeMatchPlurielText {
+            get {
+                return ResourceManager.GetString("GammeMatchPlurielText", resourceCulture);
+            }
+        }
+        
+        internal static string GammeMatchSingulierText {
+            get {
+                return ResourceManager.GetString("GammeMatchSingulierText", resourceCulture);
+            }
+        }
+        
         internal static string GammeMode {
             get {
                 return ResourceManager.GetString("GammeMode", resourceCulture);
@@ -914,6 +938,12 @@ namespace DorveMex.Resources.Lang {
             }
         }
         
+        internal static string IntervalsModeToast {
+            get {
+                return ResourceManager.GetString("IntervalsModeToast", resourceCulture);
+            }
+        }
+        
         internal static string Invert {
             get {
                 return ResourceManager.GetString("Invert", resourceCulture);
@@ -1166,9 +1196,21 @@ namespace DorveMex.Resources.Lang {
             }
         }
         
+        internal static string NotesModeToast {
+            get {
+                return ResourceManager.GetString("NotesModeToast", resourceCulture);
+            }
+        }
+        
         internal static string Ok {
             get {
                 return ResourceManager.GetString("Ok", resourceCulture);
+            }
+        }
+        
+        internal static string OnboardingChordSaved {
+            get {
+                return ResourceManager.GetString("OnboardingChordSaved", resourceCulture);
             }
         }
         
