@@ -69,6 +69,9 @@ public class Tuning
 
 }
 
+// TuningPreset stands whole in TuningPreset.cs (the fuller copy, with a parameterless
+// constructor); this copy is kept out of the build.
+#if false
 /// <summary>
 /// Pairs a tuning with its display name and its notes text.
 /// </summary>
@@ -87,3 +90,4 @@ public class TuningPreset
     }
 
 }
+#endif
