@@ -1,3 +1,4 @@
+using System.Globalization;
 namespace DorveMex.Converters;
 /// <summary>
 /// Picks one field out of a "capo*f1*...*f6" string for notation text.

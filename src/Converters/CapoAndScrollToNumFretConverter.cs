@@ -1,3 +1,4 @@
+using System.Globalization;
 namespace DorveMex.Converters;
 /// <summary>
 /// Returns the fret number label for a visible row, or "" when that fret carries no inlay number.

@@ -1,3 +1,4 @@
+using System.Globalization;
 using Microsoft.Maui.Controls.Shapes;
 using static DorveMex.MVVMModel.Chord;
 
