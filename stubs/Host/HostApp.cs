@@ -60,6 +60,7 @@ public class HostApp
         Window = (Window)application.CreateWindow(new ActivationState(context));
         Window.Handler = new HostElementHandler(context);
         Alerts.Subscribe(Window);
+        Window.DescendantAdded += (_, e) => HostScrollViewHandler.Attach(e.Element, context);
         ((IWindow)Window).Created();
         ((IWindow)Window).Activated();
         Settle();
@@ -83,6 +84,7 @@ public class HostApp
 
     public void Settle(int quietMs = 400)
     {
+        HostScrollViewHandler.Attach(Window, Window.Handler.MauiContext);
         EnablePages(Window.Page);
         Ui.RunUntilIdle(quietMs);
         EnablePages(Window.Page);

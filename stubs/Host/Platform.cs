@@ -72,6 +72,40 @@ class HostElementHandler : IElementHandler
     public void DisconnectHandler() { }
 }
 
+// A ScrollView needs a handler for ScrollToAsync to finish: this one moves the offsets at once.
+class HostScrollViewHandler : IViewHandler
+{
+    public HostScrollViewHandler(IMauiContext context) => MauiContext = context;
+    public object PlatformView => null;
+    public object ContainerView => null;
+    public bool HasContainer { get; set; }
+    public IElement VirtualView { get; private set; }
+    IView IViewHandler.VirtualView => (IView)VirtualView;
+    public IMauiContext MauiContext { get; private set; }
+    public void SetMauiContext(IMauiContext mauiContext) => MauiContext = mauiContext;
+    public void SetVirtualView(IElement view) => VirtualView = view;
+    public void UpdateValue(string property) { }
+    public Size GetDesiredSize(double widthConstraint, double heightConstraint) => Size.Zero;
+    public void PlatformArrange(Rect frame) { }
+    public void Invoke(string command, object args = null)
+    {
+        if (command == nameof(IScrollView.RequestScrollTo) && args is ScrollToRequest request && VirtualView is IScrollView scroll)
+        {
+            scroll.HorizontalOffset = request.HorizontalOffset;
+            scroll.VerticalOffset = request.VerticalOffset;
+            scroll.ScrollFinished();
+        }
+    }
+    public void DisconnectHandler() { }
+
+    public static void Attach(Element root, IMauiContext context)
+    {
+        if (root is ScrollView sv && sv.Handler == null) sv.Handler = new HostScrollViewHandler(context);
+        if (root is IVisualTreeElement tree)
+            foreach (var child in tree.GetVisualChildren().OfType<Element>()) Attach(child, context);
+    }
+}
+
 public static class Alerts
 {
     public static Func<string> ReadAnswer = () => Console.ReadLine();
