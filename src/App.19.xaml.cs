@@ -8,6 +8,10 @@ namespace DorveMex;
 
 public partial class App : Application
 {
+	/// <summary>
+	/// Wraps the main page in a navigation page so a bar shows; its colour comes from an
+	/// application resource, which must exist before this runs.
+	/// </summary>
 	public App()
 	{
         const string languageCodeKey = "LanguageCode";
@@ -49,7 +53,7 @@ public partial class App : Application
         InitializeComponent();
         currentApp = this;
 
-		MainPage = new NavigationPage(new ContentPage { Title = "DorveMex" }) 
+		MainPage = new NavigationPage(new MVVMView.MainPage()) 
 		{ 
 			BarBackgroundColor = (Color)Current.Resources["appBackDarkColor"], 
 			BarTextColor = Colors.White 

@@ -6,11 +6,9 @@ using DorveMex.Resources.Lang;
 using DorveMex.MVVMView;
 using Plugin.Maui.AppRating;
 using System.Collections.ObjectModel;
-using CommunityToolkit.Maui.Core.Extensions;
 using Page = Microsoft.Maui.Controls.Page;
 using System.Globalization;
 using Plugin.Maui.Audio;
-using DorveMex.MVVMView.Colors;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Microsoft.Maui.Controls.Shapes;
@@ -1221,8 +1219,8 @@ public class BaseVM : INotifyPropertyChanged
 
    public void CheckAppCountAndRate()
    {
-      if (App.OpenMainPageFromOnBoarding != "" || (Transvers.numberOfChordPicShown > 0 || Transvers.numberOfChordsSearch > 0 ||
-         Transvers.numberOfTuningPresetsChange > 1 || Transvers.numberOfMainPageAccess > App.seuilAskForRate || Transvers.numberOfQuizPlay > 4) && (App.userPrefAlertRating != "Done"))
+      if ((App.OpenMainPageFromOnBoarding != "" || (Transvers.numberOfChordPicShown > 0 || Transvers.numberOfChordsSearch > 0 ||
+         Transvers.numberOfTuningPresetsChange > 1 || Transvers.numberOfMainPageAccess > App.seuilAskForRate || Transvers.numberOfQuizPlay > 4)) && (App.userPrefAlertRating != "Done"))
       {
          string mess = LangResource.DoYouLikeFab;
          string yes = LangResource.Yes;

@@ -5,7 +5,6 @@ using static DorveMex.MVVMModel.AllPossibleChords;
 using static DorveMex.MVVMModel.BasicChords;
 using Chord = DorveMex.MVVMModel.Chord;
 using static DorveMex.MVVMModel.Chord;
-using static DorveMex.MVVMModel.Const;
 
 using Microsoft.Maui.Controls.Shapes;
 
@@ -15,44 +14,17 @@ public partial class MainVM : BaseVM
 {
     #region MemberFields
    
-    DateTime startTime;
-    private readonly List<string> allChordColorQuizzCombinations = [];
-    public int capo;
-    public int selectedBasicChord_TonicIndex;
-    int selectedBasicChord_ColorIndex;
-    List<Chord> selectedBasicListOfChords;
-    int selectedBasicChordIndex;
 
     SortedSet<int> selectedChordSignature = [];
     public SortedSet<int> wantedChordSignature = [];
 
-    public string wantedChordColorOnButtons;
-    private readonly ScrollView scrollViewManche;
-    public double scrollMax;
-    List<double> scrollPartition;
-    private Image PicOver;
 
-    public string memoModeCreaOrIdOrGamme;
 
     List<int> memoChordColorQuizzGuess = [];
-    public bool byPassChordFromScroll = false;
-    bool pauseChordFromScroll;
-    public string ChordPicSource { get; set; }
-
-    public bool BtRefreshIsVisible { get; set; }
-    public SortedList<int, int> SelectedNotes { get; set; }
-
-    public bool SwipeInfoIsVisible { get; set; }
-
-    public bool NumFretScrollIsVisible { get; set; }
-
-    public int SelectedBasicChordNum { get; set; }
-    public int BasicListOfChordsCount { get; set; }
     #endregion
 
     # region OpenFirstBasicChord
 
-    public Chord CurrentChord { get; set; }
     public async Task OpenFirstBasicChordAsync(int[] tonicIndexAndBasicBtColorIndex)
     {
         BtNextPreviousIsVisible = true ;

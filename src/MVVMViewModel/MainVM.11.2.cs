@@ -3,20 +3,15 @@ using System.Runtime.InteropServices;
 using CommunityToolkit.Maui.Views;
 using DorveMex.MVVMModel;
 using DorveMex.MVVMView;
-using DorveMex.MVVMView.NavBarPage;
 using Application = Microsoft.Maui.Controls.Application;
 using Button = Microsoft.Maui.Controls.Button;
 using Image = Microsoft.Maui.Controls.Image;
 using System.Text.Json;
-using CommunityToolkit.Maui.Core.Extensions;
 using Point = Microsoft.Maui.Graphics.Point;
-using DorveMex.MVVMViewModel.Enumérations;
 using System.Windows.Input;
-using DorveMex.MVVMModel.EtAutres;
 using System.Timers;
 using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Layouts;
-using DorveMex.MVVMView.Popup;
 
 namespace DorveMex.MVVMViewModel;
 

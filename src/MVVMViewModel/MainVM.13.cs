@@ -4,19 +4,14 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 
 using DorveMex.MVVMView;
-using DorveMex.MVVMViewModel.Messages;
-using CommunityToolkit.Maui.Core.Extensions;
 using Microsoft.Maui.Controls.Internals;
 using Plugin.Maui.Audio;
-using DorveMex.ContentPageCompiled;
 using CommunityToolkit.Maui.Core;
 
 using System.Threading;
 using CommunityToolkit.Maui.Behaviors;
 using CommunityToolkit.Mvvm.Messaging;
 using CommunityToolkit.Maui.Views;
-using Location = DorveMex.MVVMModel.Location;
-using Prefs = DorveMex.AppConstants.Prefs;
 using static DorveMex.MVVMModel.Tuning;
 using Microsoft.Maui.Graphics;
 using Microsoft.Maui.Controls;
@@ -25,11 +20,8 @@ using Microsoft.Maui.Controls.PlatformConfiguration;
 using Microsoft.Maui.ApplicationModel;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
-using CommunityToolkit.Maui.Converters;
-using Microsoft.Maui.Controls.PlatformConfiguration.AndroidSpecific;
 using Maui.AppStoreInfo;
 using static DorveMex.MVVMModel.Chord;
-using static DorveMex.MVVMViewModel.HSVToRGB;
 using Microsoft.Maui.Platform;
 
 using System;
@@ -41,7 +33,6 @@ using System.Timers;
 
 using View = Microsoft.Maui.Controls.View;
 using static Microsoft.Maui.ApplicationModel.Permissions;
-using Microsoft.Maui.Controls.Compatibility;
 using DorveMex.Services;
 using Image = Microsoft.Maui.Controls.Image;
 using Font = Microsoft.Maui.Graphics.Font;
@@ -680,8 +671,6 @@ namespace DorveMex.MVVMViewModel {
 
         public bool scrollViewQuizzUserScrollToPlayAgain = false;
 
-        private string numFretScroll;
-        private bool numFretScrollIsVisible;
 
         #endregion GammeView,GammeName, CapoAvert, etc 
 
@@ -745,9 +734,7 @@ namespace DorveMex.MVVMViewModel {
         //Specif GridManche
         public const string RGB_DarkSlateGrayColor = "0.184313729405403_0.309803932905197_0.309803932905197";
 
-        private SortedSet<int> selectedChordSignature;
         public readonly SortedList<int, int> wantedNotes;
-        public SortedSet<int> wantedChordSignature;
         private string selectedChordColorOnScreen;
         public string wantedChordColorOnButtons;
 
@@ -837,17 +824,13 @@ namespace DorveMex.MVVMViewModel {
 
         readonly AudioBankService audioBank;
         private int memoNumBtTonicQuizzGuess;
-        private List<int> memoChordColorQuizzGuess;
         public bool byPassAutoScroll = false;
         public bool byPassChordFromScroll = false;
 
         private bool scrolling = false;
 
 
-        /// <summary>
-        /// This is null until assigned, and must be created before it is started or read.
-        /// </summary>
-        private Stopwatch scrollStopwatch;
+        Stopwatch scrollStopwatch = new Stopwatch();
         private bool pauseChordFromScroll = false;
         // determine la stabilité du chordDisplay lors du scroll
         private DateTime lastAskForDisplayInv = DateTime.Now;

@@ -10,8 +10,6 @@ using Microsoft.Maui.Devices;
 using System.Runtime.CompilerServices;
 using Microsoft.Maui.Layouts;
 using Microsoft.Maui.Controls;
-using CommunityToolkit.Maui.Converters;
-using CommunityToolkit.Maui.Extensions;
 using CommunityToolkit.Mvvm.Input;
 using static DorveMex.MVVMModel.Chord;
 

@@ -3,7 +3,6 @@ using Microsoft.Maui.Controls;
 using DorveMex.Resources.Lang;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Storage;
-using DorveMex.Utilities;
 using Plugin.InAppBilling;
 
 namespace DorveMex.MVVMViewModel
@@ -735,7 +734,7 @@ namespace DorveMex.MVVMViewModel
             {
                 CrossCloseCreaIsVisible = true;
                 CrossCloseGammeIsVisible = false;
-                GrabWidth = DorveMex.Utilities.App.static6XLsize;
+                GrabWidth = App.static6XLsize;
             }
         }
 
@@ -769,7 +768,7 @@ namespace DorveMex.MVVMViewModel
             BaseGroupeMainVisibleOrNotIsVisible = false;
             NeckColor = (Color)App.currentApp.Resources["CreaIdMancheColor"];
             BtNextPreviousIsVisible = false;
-            GrabWidth = DorveMex.Utilities.App.static8XLsize;
+            GrabWidth = App.static8XLsize;
 
         }
 
@@ -804,7 +803,7 @@ namespace DorveMex.MVVMViewModel
             {
                 CrossCloseGammeIsVisible = true;
                 CrossCloseCreaIsVisible = false;
-                GrabWidth = DorveMex.Utilities.App.static6XLsize;
+                GrabWidth = App.static6XLsize;
             }
             ShowGridTonics();
             ShowGridGammeNotes();

@@ -1,4 +1,3 @@
-using CommunityToolkit.Maui.Core.Primitives;
 using CommunityToolkit.Maui.Views;
 using DorveMex.MVVMModel;
 using DorveMex.Resources.Lang;

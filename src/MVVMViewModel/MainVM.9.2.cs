@@ -67,7 +67,7 @@ namespace DorveMex.MVVMViewModel
                     foreach(int i in sortedSetOfGammeNotesOnTheNeck)
                     {
                         sign = Transvers.ConvertNumNoteToSign(MainPage.Tonic,i,tuning, false);
-                        DressOneGammeNote(i, sign);
+                        DressOneGammeNote(i, sign, 1);
                     }
                 }
                 foreach(int i in currentGammeAllUnSelectedNumNotes)
@@ -118,7 +118,7 @@ namespace DorveMex.MVVMViewModel
                                                 tupleSignNoteAndChordColorToGeomNoteAndTagNote.Item1,
                                                 tupleSignNoteAndChordColorToGeomNoteAndTagNote.Item2,
                                                 tupleSignNoteAndChordColorToGeomNoteAndTagNote.Item3,
-                                                strNote);
+                                                strNote, 1);
                                 }
                             }
                         }
@@ -141,7 +141,7 @@ namespace DorveMex.MVVMViewModel
                                                 tupleSignNoteAndChordColorToGeomNoteAndTagNote.Item1,
                                                 tupleSignNoteAndChordColorToGeomNoteAndTagNote.Item2,
                                                 tupleSignNoteAndChordColorToGeomNoteAndTagNote.Item3,
-                                                strNote);
+                                                strNote, 1);
                                 }
                             }
                         }
@@ -256,7 +256,7 @@ namespace DorveMex.MVVMViewModel
                             ,tupleSignNoteAndChordColorToGeomNoteAndTagNote.Item1
                             ,tupleSignNoteAndChordColorToGeomNoteAndTagNote.Item2
                             ,tupleSignNoteAndChordColorToGeomNoteAndTagNote.Item3
-                            ,wantedStrNote);
+                            ,wantedStrNote, 1);
             }
             DisplayTonic = Transvers.ConvertNoteToDieseStrNote(MainPage.Tonic);
             DisplayInfoChordsName = c.Infos;
@@ -815,7 +815,7 @@ namespace DorveMex.MVVMViewModel
             if (pageSender == "oneChord")
                 await TransversNavigation.NavigateToOneChordAsync(c);
             else
-                await TransversNavigation.NavigateToChordsAsync();
+                await TransversNavigation.NavigateToChordsAsync(false);
             await StopActInd();
         }
 
@@ -847,7 +847,7 @@ namespace DorveMex.MVVMViewModel
             if (pageSender == "oneChord")
                 await TransversNavigation.NavigateToOneChordAsync(c);
             else
-                await TransversNavigation.NavigateToChordsAsync();
+                await TransversNavigation.NavigateToChordsAsync(false);
             await StopActInd();
         }
         
@@ -878,7 +878,7 @@ namespace DorveMex.MVVMViewModel
             if (pageSender == "oneChord")
                 await TransversNavigation.NavigateToOneChordAsync(selectedBasicChord);
             else
-                await TransversNavigation.NavigateToChordsAsync();
+                await TransversNavigation.NavigateToChordsAsync(false);
             await StopActInd();
         }
 

@@ -1,7 +1,6 @@
 using DorveMex.MVVMModel;
 using DorveMex.MVVMView;
 using DorveMex.Resources.Lang;
-using DorveMex.Resources.Styles;
 using Microsoft.Maui.Controls;
 using Color = Microsoft.Maui.Graphics.Color;
 using Colors = Microsoft.Maui.Graphics.Colors;

@@ -10,7 +10,6 @@ using CommunityToolkit.Maui.Core.Platform;
 using Plugin.Maui.AppRating;
 using Microsoft.Maui.Controls.PlatformConfiguration;
 using Microsoft.Maui.Controls.PlatformConfiguration.AndroidSpecific;
-using DorveMex.Data;
 using Microsoft.Maui.Controls.Platform;
 
 namespace DorveMex.MVVMViewModel
