@@ -6,6 +6,7 @@ using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.ApplicationModel.Communication;
 using Microsoft.Maui.ApplicationModel.DataTransfer;
 using Microsoft.Maui.Devices;
+using Microsoft.Maui.Networking;
 using Microsoft.Maui.Storage;
 
 namespace DorveMex.Host;
@@ -127,6 +128,14 @@ class HostEmail : IEmail
     }
 }
 
+class HostConnectivity : IConnectivity
+{
+    // The phone is taken as online; nothing here reaches the network by itself.
+    public IEnumerable<ConnectionProfile> ConnectionProfiles => new[] { ConnectionProfile.WiFi };
+    public NetworkAccess NetworkAccess => NetworkAccess.Internet;
+    public event EventHandler<ConnectivityChangedEventArgs> ConnectivityChanged;
+}
+
 static class Essentials
 {
     public static void Install(string packageFolder, string dataFolder)
@@ -137,6 +146,7 @@ static class Essentials
         SetDefault(typeof(Launcher), new HostLauncher());
         SetDefault(typeof(Share), new HostShare());
         SetDefault(typeof(Email), new HostEmail());
+        SetCurrent(typeof(Connectivity), new HostConnectivity());
         SetCurrent(typeof(DeviceDisplay), new HostDeviceDisplay());
         SetCurrent(typeof(DeviceInfo), new HostDeviceInfo());
         SetCurrent(typeof(FileSystem), new HostFileSystem(packageFolder, dataFolder));
@@ -145,5 +155,5 @@ static class Essentials
     static void SetDefault(Type type, object implementation) => Call(type, "SetDefault", implementation);
     static void SetCurrent(Type type, object implementation) => Call(type, "SetCurrent", implementation);
     static void Call(Type type, string name, object implementation) =>
-        type.GetMethod(name, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Invoke(null, new[] { implementation });
+        (type.GetMethod(name, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public) ?? type.GetMethod(name == "SetDefault" ? "SetCurrent" : "SetDefault", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)).Invoke(null, new[] { implementation });
 }

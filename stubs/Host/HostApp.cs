@@ -57,6 +57,7 @@ public class HostApp
         var services = new HostServices(MauiApp.Services);
         var context = new MauiContext(services);
         var application = MauiApp.Services.GetRequiredService<IApplication>();
+        ((Application)application).Handler = new HostElementHandler(context);
         Window = (Window)application.CreateWindow(new ActivationState(context));
         Window.Handler = new HostElementHandler(context);
         Alerts.Subscribe(Window);
