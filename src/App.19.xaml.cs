@@ -48,6 +48,8 @@ public partial class App : Application
         // chosen language.
         InitializeComponent();
         currentApp = this;
+        InitializeStaticState();
+        if (!MVVMModel.AllPossibleChords.ChordsDictionarysAllReadyInitialized) MVVMModel.AllPossibleChords.InitializeChordsDictionarys();
 
 		MainPage = new NavigationPage(new ContentPage { Title = "DorveMex" }) 
 		{ 

@@ -10,10 +10,12 @@ public partial class App : Application
 
 	protected override void OnSleep()
 	{
+		IsAppInBackground = true;
 	}
 
 	protected override void OnResume()
 	{
+		IsAppInBackground = false;
 	}
 
 	/// <summary>
