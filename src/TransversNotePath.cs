@@ -3,7 +3,7 @@ using Path = Microsoft.Maui.Controls.Shapes.Path;
 
 namespace DorveMex
 {
-    public class TransversNotePath
+    public static class TransversNotePath
     {
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace DorveMex
             return null;
         }
         //RecupereUneColorBrushDepuisUneNoteStr
-        public static Microsoft.Maui.Controls.Brush GetColorFromNoteStr(string noteStr)
+        public static Microsoft.Maui.Controls.Brush GetColorFromNoteStr(this string noteStr)
         {
             // Defaults to the A colour, so an unknown note name is drawn as A rather than failing.
             Microsoft.Maui.Controls.Brush brush = App.color_A;

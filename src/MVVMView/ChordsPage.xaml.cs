@@ -1,5 +1,5 @@
 using Microsoft.Maui.Graphics;
-using static DorveMex.MVVMModel.Transvers;
+using static DorveMex.Transvers;
 using DorveMex.Resources.Lang;
 using DorveMex.MVVMViewModel;
 

@@ -704,15 +704,15 @@ namespace DorveMex.MVVMViewModel
             {
                 // Identification inverts the chord found on the neck, every other mode the wanted
                 // signature.
-                kvpNextRenv = MVVMModel.Transvers.NextRenversement(MainPage.Tonic, selectedChordSignature);
+                kvpNextRenv = Transvers.NextRenversement(MainPage.Tonic, selectedChordSignature);
             }
             else if (memoModeCreaOrIdOrGamme == "Crea")
             {
-                kvpNextRenv = MVVMModel.Transvers.NextRenversement(MainPage.Tonic, wantedChordSignature);
+                kvpNextRenv = Transvers.NextRenversement(MainPage.Tonic, wantedChordSignature);
             }
             else
             {
-                kvpNextRenv = MVVMModel.Transvers.NextRenversement(MainPage.Tonic, wantedChordSignature);
+                kvpNextRenv = Transvers.NextRenversement(MainPage.Tonic, wantedChordSignature);
             }
 
 
@@ -721,7 +721,7 @@ namespace DorveMex.MVVMViewModel
             LightOffTonicBt();
 
             // The non-short-circuit & evaluates both sides; the result equals &&.
-            if ((memoModeCreaOrIdOrGamme == "Crea" & !MVVMModel.Transvers.SameSortedSetOfInt(wantedChordSignature, selectedChordSignature)))
+            if ((memoModeCreaOrIdOrGamme == "Crea" & !Transvers.SameSortedSetOfInt(wantedChordSignature, selectedChordSignature)))
             {
                 MainPage.Tonic = kvpNextRenv.Key;
                 wantedChordSignature = kvpNextRenv.Value;

@@ -237,7 +237,7 @@ public class QuestionsVM : BaseVM
     private async Task NavigationToGuideAsyncCmd()
     {
         await RunActInd();
-        await Transvers.NavigateToGuideAsync();
+        await TransversNavigation.NavigateToGuideAsync();
         await StopActInd(); 
     }
     private async Task SilentOrSonoreModeCmd()
@@ -258,7 +258,7 @@ public class QuestionsVM : BaseVM
         }
         // The App field is changed before saving and before going back to the guitar neck.
         Transvers.SaveUserPrefSilentOrSonoreModeInDevice();
-        await Transvers.NavigateToGuitarNeckAsync();
+        await TransversNavigation.NavigateToGuitarNeckAsync();
     }
     private async Task LeftOrRightHandedAsyncCmd()
     {
@@ -277,7 +277,7 @@ public class QuestionsVM : BaseVM
             await Transvers.Toast(LangResource.LeftHmode, 3, new Thickness(10), App.static3XLsize, App.color_F);
         }
         Transvers.SaveUserPrefleftOrRightHandedInDevice();
-        await Transvers.NavigateToGuitarNeckAsync();
+        await TransversNavigation.NavigateToGuitarNeckAsync();
         // Sent after the navigation has been awaited, with the new handedness already in the App
         // field.
         WeakReferenceMessenger.Default.Send(new DorveMex.Messages.LorRhandedMessage());
