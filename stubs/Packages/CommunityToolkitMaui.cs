@@ -29,6 +29,13 @@ namespace CommunityToolkit.Maui.Core
 {
     /// <summary>What a snackbar shows; the host prints it.</summary>
     public interface ISnackbar { string Text { get; } }
+
+    /// <summary>How a snackbar looks: text colour and font.</summary>
+    public class SnackbarOptions
+    {
+        public Microsoft.Maui.Graphics.Color TextColor { get; set; }
+        public Microsoft.Maui.Font Font { get; set; }
+    }
 }
 
 namespace CommunityToolkit.Maui.Core.Handlers
@@ -50,7 +57,11 @@ namespace CommunityToolkit.Maui.Alerts
     public class Snackbar : CommunityToolkit.Maui.Core.ISnackbar
     {
         public string Text { get; init; }
+        public TimeSpan Duration { get; init; }
+        public CommunityToolkit.Maui.Core.SnackbarOptions VisualOptions { get; init; }
         public static Snackbar Make(string text) => new Snackbar { Text = text };
+        public static Snackbar Make(string message, TimeSpan? duration = null, CommunityToolkit.Maui.Core.SnackbarOptions visualOptions = null) =>
+            new Snackbar { Text = message, Duration = duration ?? TimeSpan.FromSeconds(3), VisualOptions = visualOptions };
         public Task Show(CancellationToken token = default)
         {
             Console.WriteLine($"[snackbar] {Text}");
