@@ -6,6 +6,7 @@ using CommunityToolkit.Maui.Core;
 using CommunityToolkit.Maui.Core.Handlers;
 using Plugin.Maui.Audio;
 using Plugin.Maui.AppRating;
+using DorveMex.Services;
 #if ANDROID
 using Microsoft.Maui.Controls.PlatformConfiguration;
 using Microsoft.Maui.Controls.PlatformConfiguration.AndroidSpecific;
@@ -42,6 +43,7 @@ public static class MauiProgram
 
 		builder.Services.AddSingleton<IAudioManager>(AudioManager.Current);
 		builder.Services.AddSingleton<IAppRating>(AppRating.Default);
+		builder.Services.AddSingleton<AudioBankService>();
 
 		return builder.Build();
 	}
