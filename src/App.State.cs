@@ -84,14 +84,20 @@ public partial class App
 		userPrefStopNumberOfChordNames = Preferences.Get(StorageConstants.UserPrefStopNumberOfChordNames, "");
 
 		string userChordsJson = Preferences.Get(StorageConstants.UserChords, "");
-		userChords = userChordsJson == "" ? new List<Chord>() : JsonSerializer.Deserialize<List<Chord>>(userChordsJson);
+		// Each chord is kept as its 7 constructor strings (Transvers.UpdateUserChordsInDevice).
+		userChords = userChordsJson == "" ? new List<Chord>() : JsonSerializer.Deserialize<List<string[]>>(userChordsJson)
+			.Select(a => new Chord(a[0], a[1], a[2], a[3], a[4], a[5], a[6])).ToList();
 		allTags = userChords.SelectMany(Chord.GetAllTagsForOneChord).Distinct().ToList();
 
 		List<TuningPreset> usineTuningPresets = UsineTuningPresets();
 		tuningPresetsUsineNames = usineTuningPresets.Select(p => p.TuningName).ToList();
 		string tuningPresetsJson = Preferences.Get(StorageConstants.TuningPresets, "");
 		tuningPresets = tuningPresetsJson == "" ? new ObservableCollection<TuningPreset>(usineTuningPresets)
-			: JsonSerializer.Deserialize<ObservableCollection<TuningPreset>>(tuningPresetsJson);
+			// Each preset is kept as the NoteAndOct of its 6 strings, its name and its notes
+			// (Transvers.SaveTuningPresetInDevice).
+			: new ObservableCollection<TuningPreset>(JsonSerializer.Deserialize<List<string[]>>(tuningPresetsJson)
+				.Select(a => new TuningPreset(new Tuning(Enum.Parse<Chord.NoteAndOct>(a[0]), Enum.Parse<Chord.NoteAndOct>(a[1]), Enum.Parse<Chord.NoteAndOct>(a[2]),
+					Enum.Parse<Chord.NoteAndOct>(a[3]), Enum.Parse<Chord.NoteAndOct>(a[4]), Enum.Parse<Chord.NoteAndOct>(a[5])), a[6], a[7])));
 
 		InitializelanguageMapping();
 	}
