@@ -19,9 +19,13 @@ public static partial class Transvers
     #region State shared by the pages
     /// <summary>
     /// Last search of the chords page: tonic, colour, tag, tuning, capo, fret, inversion, tuning
-    /// name. A null entry keeps the page's own value.
+    /// name. A null entry keeps the page's own value. It starts as the page's reset value.
     /// </summary>
-    public static string[] memoChordsPage = new string[8];
+    public static string[] memoChordsPage = new string[] { "", "Basic", "", "E A D G B E", "0", "1", "0", "Standard" };
+    /// <summary>
+    /// Index of the chord centred in the chords page's list, to scroll back to it on the next visit.
+    /// </summary>
+    public static int memoVisibleChordIndex;
     public static bool JustComingFromAnOtherPage;
     /// <summary>
     /// True while a chord is drawn from a button: its note numbers are then already right-handed.

@@ -1,9 +1,7 @@
 namespace DorveMex.MVVMView;
 using CommunityToolkit.Mvvm.Input;
 using Microsoft.Maui.Controls.PlatformConfiguration;
-using DorveMex.Models;
 using Color = Microsoft.Maui.Graphics.Color;
-using DorveMex.Resources.Languages;
 using DorveMex.MVVMViewModel;
 using Microsoft.Maui.Devices;
 using DorveMex;
@@ -14,13 +12,14 @@ using CommunityToolkit.Maui.Views;
 using System.Windows.Input;
 using Microsoft.Maui.Layouts;
 using Microsoft.Maui.Platform;
-using DorveMex.Controls;
 using static Microsoft.Maui.ApplicationModel.Permissions;
 using System.Runtime.CompilerServices;
 using Application = Microsoft.Maui.Controls.Application;
 using Microsoft.Maui.Controls.Shapes;
+#if __IOS__
 using UIKit;
 using CoreGraphics;
+#endif
 using Microsoft.Maui;
 using Microsoft.Maui.Controls.Xaml;
 

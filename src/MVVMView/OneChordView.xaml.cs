@@ -1,7 +1,5 @@
 namespace DorveMex.MVVMView;
 
-using DorveMex.ViewModels;
-using DorveMex.Models;
 
 [XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class OneChordView : StackLayout

@@ -1,6 +1,5 @@
 using System.Collections.ObjectModel;
 using CommunityToolkit.Maui.Core.Platform;
-using CommunityToolkit.Maui.Core.Extensions;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
 using DorveMex.Messages;
@@ -8,7 +7,6 @@ using DorveMex.Resources.Lang;
 using DorveMex.MVVMModel;
 using static DorveMex.MVVMModel.Chord;
 using Microsoft.Maui.ApplicationModel;
-using DorveMex.Views;
 using LifecycleEvents = Microsoft.Maui.LifecycleEvents;
 
 namespace DorveMex.MVVMViewModel;
@@ -1018,9 +1016,6 @@ public class ChordsVM : BaseVM
                     FretBackgroundColor13 = Colors.Black;
                     FretBackgroundColor14 = Colors.Black;
                     break;
-                // Zone 15 has text color and background properties, but ClearAllFretTextColor and
-                // ClearAllFretTextBackgroundColor stop at 14, so index 15 keeps whatever it was
-                // last given.
                 case "15":
                     FretTextColor15 = Colors.Black;
                     FretTextBackgroundColor15 = Colors.White;
@@ -1533,6 +1528,7 @@ public class ChordsVM : BaseVM
         FretTextColor12 = Colors.Aqua;
         FretTextColor13 = Colors.DimGray;
         FretTextColor14 = Colors.DimGray;
+        FretTextColor15 = Colors.Aqua;
     }
     private void ClearAllFretTextBackgroundColor()
     {
@@ -1551,6 +1547,7 @@ public class ChordsVM : BaseVM
         FretTextBackgroundColor12 = Colors.Black;
         FretTextBackgroundColor13 = Colors.Black;
         FretTextBackgroundColor14 = Colors.Black;
+        FretTextBackgroundColor15 = Colors.Black;
     }
     public void ClearAllFretFill()
     {
@@ -2405,7 +2402,7 @@ public class ChordsVM : BaseVM
     /// </summary>
     private async Task InvertAsyncCmd()
     {
-        for (int i = 0; i <= 5; i++)
+        for (int i = 0; i <= 6; i++)
         {
             if (App.OpenMainPageFromOnBoarding != "")
             {
@@ -2915,26 +2912,23 @@ public class ChordsVM : BaseVM
     #endregion
 
     #region CHORDS COLORS PARAMETER METHODS
-    /// <summary>
-    /// Clears only buttons 0 to 23. Button 24 keeps its previous state.
-    /// </summary>
     private void AllButtonsChordColorBackgroundInBlack()
     {
-        for (int i = 0; i < 24; i++)
+        for (int i = 0; i < 25; i++)
         {
             RefreshBtChordColorBackgroundColor(i, Colors.Transparent);
         }
     }
     private void AllButtonsChordColorTextInAqua()
     {
-        for (int i = 0; i < 24; i++)
+        for (int i = 0; i < 25; i++)
         {
             RefreshBtChordColorTextColor(i, Colors.Aqua);
         }
     }
     private void AllNotSelectedButtonsChordColorTextInDarkSlateGray()
     {
-        for (int i = 0; i < 24; i++)
+        for (int i = 0; i < 25; i++)
         {
             if (BtChordColorTextColor(i) == Colors.Aqua)
             {

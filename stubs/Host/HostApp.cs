@@ -154,7 +154,13 @@ public class HostApp
         var pad = new string(' ', depth * 2);
         if (o is VisualElement ve && !ve.IsVisible) { sb.AppendLine(pad + Describe(o) + " (hidden)"); return; }
         sb.AppendLine(pad + Describe(o));
-        if (o is ItemsView items) { RenderItems(items.ItemsSource, items.ItemTemplate, items, depth + 1, sb, seen, (items as CarouselView)?.Position); return; }
+        if (o is ItemsView items)
+        {
+            if (o is StructuredItemsView { HeaderTemplate: not null } h) RenderPart("[header]", h.Header, h.HeaderTemplate, h, depth + 1, sb, seen);
+            RenderItems(items.ItemsSource, items.ItemTemplate, items, depth + 1, sb, seen, (items as CarouselView)?.Position);
+            if (o is StructuredItemsView { FooterTemplate: not null } f) RenderPart("[footer]", f.Footer, f.FooterTemplate, f, depth + 1, sb, seen);
+            return;
+        }
         if (o is ListView list) { RenderItems(list.ItemsSource, list.ItemTemplate, list, depth + 1, sb, seen, null); return; }
         if (o is Picker picker)
         {
@@ -164,6 +170,16 @@ public class HostApp
         if (o is IVisualTreeElement tree)
             foreach (var child in tree.GetVisualChildren()) Render(child, depth + 1, sb, seen);
         if (o is Label label && label.FormattedText != null) return;
+    }
+
+    // A list's header or footer drawn from its template, bound to the list's Header or Footer.
+    static void RenderPart(string mark, object context, DataTemplate template, Element owner, int depth, System.Text.StringBuilder sb, Dictionary<object, string> seen)
+    {
+        if (template.CreateContent() is not BindableObject content) return;
+        content.BindingContext = context;
+        if (content is Element e) e.Parent = owner;
+        sb.AppendLine(new string(' ', depth * 2) + mark);
+        Render(content, depth + 1, sb, seen);
     }
 
     static void RenderItems(IEnumerable source, DataTemplate template, Element owner, int depth, System.Text.StringBuilder sb, Dictionary<object, string> seen, int? position)
@@ -223,6 +239,7 @@ public class HostApp
             case CheckBox c: c.IsChecked = !c.IsChecked; break;
             case Switch s: s.IsToggled = !s.IsToggled; break;
             case RadioButton r: r.IsChecked = true; break;
+            case Entry en: en.Focus(); break;
             default:
                 for (var x = e; x != null; x = x.Parent)
                     if (x is View v && v.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault() is TapGestureRecognizer tap)

@@ -101,9 +101,33 @@ class HostScrollViewHandler : IViewHandler
     public static void Attach(Element root, IMauiContext context)
     {
         if (root is ScrollView sv && sv.Handler == null) sv.Handler = new HostScrollViewHandler(context);
+        if (root is Entry en && en.Handler == null) en.Handler = new HostEntryHandler(context);
         if (root is IVisualTreeElement tree)
             foreach (var child in tree.GetVisualChildren().OfType<Element>()) Attach(child, context);
     }
+}
+
+// An Entry gets and loses focus as on a platform: Focus() and Unfocus() raise Focused and Unfocused.
+class HostEntryHandler : IViewHandler
+{
+    public HostEntryHandler(IMauiContext context) => MauiContext = context;
+    public object PlatformView => null;
+    public object ContainerView => null;
+    public bool HasContainer { get; set; }
+    public IElement VirtualView { get; private set; }
+    IView IViewHandler.VirtualView => (IView)VirtualView;
+    public IMauiContext MauiContext { get; private set; }
+    public void SetMauiContext(IMauiContext mauiContext) => MauiContext = mauiContext;
+    public void SetVirtualView(IElement view) => VirtualView = view;
+    public void UpdateValue(string property) { }
+    public Size GetDesiredSize(double widthConstraint, double heightConstraint) => Size.Zero;
+    public void PlatformArrange(Rect frame) { }
+    public void Invoke(string command, object args = null)
+    {
+        if (command == nameof(IView.Focus)) { ((IView)VirtualView).IsFocused = true; (args as FocusRequest)?.TrySetResult(true); }
+        if (command == nameof(IView.Unfocus)) ((IView)VirtualView).IsFocused = false;
+    }
+    public void DisconnectHandler() { }
 }
 
 public static class Alerts
