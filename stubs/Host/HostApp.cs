@@ -226,7 +226,7 @@ public class HostApp
             ?? all.FirstOrDefault(e => TextOf(e) == key);
     }
 
-    static string TextOf(Element e) => e switch { Button b => b.Text, Label l => l.Text, Page p => p.Title, Span s => s.Text, _ => null };
+    static string TextOf(Element e) => e switch { Button b => b.Text, Label l => l.Text ?? l.FormattedText?.ToString(), Page p => p.Title, Span s => s.Text, _ => null };
 
     // ---------- commands ----------
 
@@ -241,6 +241,9 @@ public class HostApp
             case RadioButton r: r.IsChecked = true; break;
             case Entry en: en.Focus(); break;
             default:
+                // An input-transparent view lets the tap through to the button drawn under it.
+                if (e is VisualElement { InputTransparent: true } && e.Parent is Layout layout
+                    && layout.Children.TakeWhile(c => c != e).OfType<Button>().LastOrDefault() is Button under) { Tap(under); return; }
                 for (var x = e; x != null; x = x.Parent)
                     if (x is View v && v.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault() is TapGestureRecognizer tap)
                     {
