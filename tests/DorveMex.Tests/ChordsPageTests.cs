@@ -1,4 +1,6 @@
 using System.Windows.Input;
+using CommunityToolkit.Mvvm.Messaging;
+using DorveMex.Messages;
 using DorveMex.Host;
 using DorveMex.MVVMModel;
 using DorveMex.MVVMView;
@@ -61,6 +63,25 @@ public class ChordsPageTests
         Assert.Equal(Colors.DarkSlateGray, vm.BtChordColorTextColor24);
         Run(host, vm.ChordColorButtonCommand, "3");
         Assert.Equal(Colors.Aqua, vm.BtChordColorTextColor24);
+    }
+
+    [Fact]
+    public void AChordOrATuningSentFromAnotherScreenOpensTheSearchOnIt()
+    {
+        var host = Start.App();
+        var neck = (BaseVM)host.CurrentPage.BindingContext;
+        neck.selectedBasicChord = new Chord("C*0*E A D G B E*19-34-48-65-80", "Basic", "", "1", "3", "0*0", "");
+        Run(host, neck.NavToFullSearchCommand);
+        var vm = (ChordsVM)host.CurrentPage.BindingContext;
+        Assert.Equal(("C", "3"), (vm.TonicStr, vm.FretWanted));
+        Assert.Contains(vm.DisplayChords, c => c.NumNotes == "19-34-48-65-80");
+
+        var dadgad = new TuningPreset(Transvers.ConvertTuningStrToTuning("D A D G A D"), "DADGAD", "D A D G A D");
+        _ = TransversNavigation.NavigateToChordsAsync(true);
+        WeakReferenceMessenger.Default.Send(new TuningToChordPositionsMessage(dadgad));
+        host.Settle();
+        vm = (ChordsVM)host.CurrentPage.BindingContext;
+        Assert.Equal(("D A D G A D", "DADGAD"), (vm.TuningWanted, vm.TuningNameWanted));
     }
 
     [Fact]
