@@ -356,7 +356,7 @@ public static partial class Transvers
     public static int[] IndexIfIsBasicChord(Chord chord)
     {
         int tonicBt = ConvertTonicStrToNumBt(chord.Tonic);
-        int colorIndex = Array.IndexOf(BasicChords.allBasicChordNames, chord.ChordColor);
+        int colorIndex = Array.IndexOf(BasicChords.allBasicChordColors, chord.ChordColor);
         int chordIndex = -1;
         if (tonicBt != -1 && colorIndex != -1)
             chordIndex = BasicChords.allBasic_Chords_list[colorIndex][tonicBt].FindIndex(basicChord => basicChord.Equals(chord));

@@ -26,18 +26,36 @@ public partial class MainPage : ContentPage
 		InitializeComponent();     
 		// The view model is given the views of the XAML that it moves and fills, so the
 		// BindingContext is set after InitializeComponent.
-		BindingContext = new MainVM(ScrollViewManche, GridManche, GridHautDeManche, ScrollViewQuizz, ModeSwipeView, PicOver, PicUnder, PicXXX);
+		var mainVM = new MainVM(ScrollViewManche, GridManche, GridHautDeManche, ScrollViewQuizz, ModeSwipeView, PicOver, PicUnder, PicXXX);
+		BindingContext = mainVM;
+		// The columns beside the neck are the view model's own views, which it slides in and out.
+		mainVM.GridTonicsView.Add(new TonicsView());
+		TonicsColumn.Content = mainVM.GridTonicsView;
+		ChordsColorColumn.Content = mainVM.GridChordsColorView;
+		var gammeNotes = GammeColumn.Content;
+		GammeColumn.Content = mainVM.FlexLayoutGridGammeView;
+		mainVM.FlexLayoutGridGammeView.Add(gammeNotes);
 	}
 
 	/// <summary>
 	/// Each appearance of the neck loads the note sounds the audio bank plays, counts one more
-	/// access of the main page and checks whether to ask for a rating.
+	/// access of the main page and checks whether to ask for a rating. The first access also sets
+	/// the hand and the search mode that the user left.
 	/// </summary>
 	protected override async void OnAppearing()
 	{
 		base.OnAppearing();
+		var mainVM = (MainVM)BindingContext;
 		await ServiceHelper.GetService<AudioBankService>().LoadNotesAsync(App.staticAllNotesAndOctaves);
+		if (mainVM.FirstAccessOfMainPageAccess++ == 0)
+		{
+			await mainVM.ConfigureLeftOrRightHanded();
+			if (App.ExpressOrNotExpressSearch == "ExpressSearch")
+				await mainVM.ExpressSearchAsyncCmd();
+			else
+				await mainVM.StartIdMode();
+		}
 		Transvers.numberOfMainPageAccess++;
-		((MainVM)BindingContext).CheckAppCountAndRate();
+		mainVM.CheckAppCountAndRate();
 	}
 }

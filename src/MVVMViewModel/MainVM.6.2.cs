@@ -294,7 +294,7 @@ namespace DorveMex.MVVMViewModel
             CurrentChord = ReadTheChordOnTheFretBoard(false);
 
             // A chord whose quality is not one of the basic chords falls back to basic chord 0.
-            if (CurrentChord == null || !BasicChords.allBasicChordNames.Contains(CurrentChord.ChordColor))
+            if (CurrentChord == null || !BasicChords.allBasicChordColors.Contains(CurrentChord.ChordColor))
             {
                 SelectedBasicChordNum = 0;
             }

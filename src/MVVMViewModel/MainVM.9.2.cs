@@ -761,7 +761,7 @@ namespace DorveMex.MVVMViewModel
             List<int?> btChordColorOn = new List<int?>() { indexOfChordColorOn, indexOfChordColorToGetOn };
             // Maps a button index (0 to 15) to its basic chord colour index. A value of -1 marks
             // buttons that have no basic colour of their own. For example, index 5 maps to 4.
-            int[] basicChordColorIndexArray = { 1, 2, 3,-1,-1, 4, 5,-1, 6, 7, 8,-1, 9,-1,-1, 10 };
+            int[] basicChordColorIndexArray = { 2, 1, 3,-1,-1, 4, 5,-1, 6, 7, 8,-1, 9,-1,-1, 10 };
 
             // if no basic btchordcolor is on
             if (indexOfChordColorOn == -1)
@@ -830,7 +830,7 @@ namespace DorveMex.MVVMViewModel
             int getBasicBtChordColorOnOrMinusOne = Transvers.ConvertTonicStrToNumBt(c.Tonic);
             // IndexOf returns -1 for a colour that is not basic, and the indexing below would then
             // throw.
-            int getBasicChordColorIndex = (Array.IndexOf(BasicChords.allBasicChordNames, c.ChordColor));
+            int getBasicChordColorIndex = (Array.IndexOf(BasicChords.allBasicChordColors, c.ChordColor));
 
             // The outer index is the colour and the inner index is the tonic button.
             selectedBasicListOfChords = BasicChords.allBasic_Chords_list[getBasicChordColorIndex][getBasicBtChordColorOnOrMinusOne];
@@ -906,7 +906,7 @@ namespace DorveMex.MVVMViewModel
             await RefreshButtonAsyncCmd();
             SelectedBasicChordNum = 0;
             int getBasicBtChordColorOnOrMinusOne = Transvers.ConvertTonicStrToNumBt(c.Tonic);
-            selectedBasicChord_ColorIndex = (Array.IndexOf(BasicChords.allBasicChordNames, c.ChordColor));
+            selectedBasicChord_ColorIndex = (Array.IndexOf(BasicChords.allBasicChordColors, c.ChordColor));
 
             selectedBasicListOfChords = BasicChords.allBasic_Chords_list[selectedBasicChord_ColorIndex][getBasicBtChordColorOnOrMinusOne];
             selectedBasicChord = c;
@@ -948,7 +948,7 @@ namespace DorveMex.MVVMViewModel
             }
             else
             {
-                selectedBasicChord_ColorIndex = (Array.IndexOf(BasicChords.allBasicChordNames, selectedBasicChord.ChordColor));
+                selectedBasicChord_ColorIndex = (Array.IndexOf(BasicChords.allBasicChordColors, selectedBasicChord.ChordColor));
                 scrollPartition = await GetScrollPartition();
 
                 await OpenChordAsync(selectedBasicChord);

@@ -653,7 +653,7 @@ namespace DorveMex.MVVMViewModel
                 BtNum = Transvers.ConvertTonicStrToNumBt(CurrentChord.Tonic);
                 // IndexOf gives -1 for a chord colour that is not a basic name, and the list
                 // lookup below would then throw.
-                ColorChordNum = Array.IndexOf(BasicChords.allBasicChordNames, CurrentChord.ChordColor);
+                ColorChordNum = Array.IndexOf(BasicChords.allBasicChordColors, CurrentChord.ChordColor);
             }
             else
             {

@@ -56,7 +56,12 @@ public class HostApp
         MauiApp = MauiProgram.CreateMauiApp();
         var services = new HostServices(MauiApp.Services);
         var context = new MauiContext(services);
+        // As a platform does: the app's services are reachable while App is built, and the
+        // application gets a handler once it is.
+        var platform = new HostPlatformApplication { Services = services };
+        IPlatformApplication.Current = platform;
         var application = MauiApp.Services.GetRequiredService<IApplication>();
+        platform.Application = application;
         ((Application)application).Handler = new HostElementHandler(context);
         Window = (Window)application.CreateWindow(new ActivationState(context));
         Window.Handler = new HostElementHandler(context);
@@ -201,6 +206,9 @@ public class HostApp
 
     public Element Find(string key)
     {
+        // "name@row,column": the last child that a grid so named holds at that row and column.
+        if (key.Split('@') is [var gridName, var cell] && cell.Split(',') is [var row, var column])
+            return (Find(gridName) as Grid)?.Children.OfType<View>().LastOrDefault(v => Grid.GetRow(v) == int.Parse(row) && Grid.GetColumn(v) == int.Parse(column));
         var page = CurrentPage;
         var all = All(page).ToList();
         bool Shown(Element e) { for (var x = e; x != null; x = x.Parent) if (x is VisualElement v && !v.IsVisible) return false; return true; }

@@ -23,7 +23,7 @@ public class UiContext : SynchronizationContext
         while (queue.TryTake(out var item, quietMs))
         {
             try { item.Item1(item.Item2); }
-            catch (Exception ex) { Console.WriteLine($"[error] {ex.GetType().Name}: {ex.Message}"); }
+            catch (Exception ex) { Console.WriteLine(Environment.GetEnvironmentVariable("HOST_TRACE") != null ? $"[error] {ex}" : $"[error] {ex.GetType().Name}: {ex.Message}"); }
         }
     }
 }
@@ -57,6 +57,12 @@ class HostTimer : IDispatcherTimer
         }, null), null, Interval, IsRepeating ? Interval : Timeout.InfiniteTimeSpan);
     }
     public void Stop() { timer?.Dispose(); timer = null; }
+}
+
+class HostPlatformApplication : IPlatformApplication
+{
+    public IServiceProvider Services { get; set; }
+    public IApplication Application { get; set; }
 }
 
 class HostElementHandler : IElementHandler
