@@ -453,9 +453,9 @@ public static partial class Transvers
             return false;
 
         List<int> numNotes = played.Select(i => ConvertGuitStrAndFretToNum(i + 1, frets[i])).ToList();
-        if (!chordNotes.SetEquals(numNotes.Select(n => ConvertNumNoteToNote(n, tuning, false))))
+        if (!chordNotes.SetEquals(numNotes.Select(n => ConvertNumNoteToNote(n, tuning, true))))
             return false;
-        if (bassNoteWanted && ConvertNumNoteToNote(numNotes.MinBy(n => ConvertNumNoteToNoteAndOct(n, tuning, false)), tuning, false) != bassNote)
+        if (bassNoteWanted && ConvertNumNoteToNote(numNotes.MinBy(n => ConvertNumNoteToNoteAndOct(n, tuning, true)), tuning, true) != bassNote)
             return false;
         return CanBeFingered(frets, capoFret);
     }
@@ -532,8 +532,8 @@ public static partial class Transvers
             {
                 Note bassNote = SignatureToNote(ConvertStrNoteToNote(tonic), GetItemInSortedSet(ChordsNameToSignature(chordColor), int.Parse(inversion)));
                 Tuning chordTuning = ConvertTuningStrToTuning(chord.Tuning);
-                int lowestNumNote = numNotes.MinBy(n => ConvertNumNoteToNoteAndOct(n, chordTuning, false));
-                if (ConvertNumNoteToNote(lowestNumNote, chordTuning, false) != bassNote)
+                int lowestNumNote = numNotes.MinBy(n => ConvertNumNoteToNoteAndOct(n, chordTuning, true));
+                if (ConvertNumNoteToNote(lowestNumNote, chordTuning, true) != bassNote)
                     continue;
             }
             chords.Add(chord);
@@ -609,13 +609,14 @@ public static partial class Transvers
     }
 
     /// <summary>
-    /// The note sounding at this note number; leftHanded reads the number on the mirrored
-    /// string. Standard tuning, 37 gives C4.
+    /// The note sounding at this note number. A number of the neck as shown is read on the
+    /// mirrored string when the app is left-handed; rightHandedNum says the number is already
+    /// right-handed (a chord's notes), as MainVM passes it. Standard tuning, 37 gives C4.
     /// </summary>
-    public static NoteAndOct ConvertNumNoteToNoteAndOct(int numNote, Tuning tuning, bool leftHanded)
+    public static NoteAndOct ConvertNumNoteToNoteAndOct(int numNote, Tuning tuning, bool rightHandedNum)
     {
         int guitStr = numNote.ConvertNumToGuitString();
-        if (leftHanded)
+        if (App.leftOrRightHanded == "LeftHanded" && !rightHandedNum)
             guitStr = 7 - guitStr;
         return tuning.TuningOneStr(guitStr) + numNote.ConvertNumToFret();
     }
@@ -628,9 +629,9 @@ public static partial class Transvers
         return ConvertNumNoteToNoteAndOct(numNote, tuning, false).ToString();
     }
 
-    public static Note ConvertNumNoteToNote(int numNote, Tuning tuning, bool leftHanded)
+    public static Note ConvertNumNoteToNote(int numNote, Tuning tuning, bool rightHandedNum)
     {
-        return ConvertNoteAndOctToNote(ConvertNumNoteToNoteAndOct(numNote, tuning, leftHanded), numNote.ConvertNumToGuitString());
+        return ConvertNoteAndOctToNote(ConvertNumNoteToNoteAndOct(numNote, tuning, rightHandedNum), numNote.ConvertNumToGuitString());
     }
 
     /// <summary>
@@ -644,9 +645,9 @@ public static partial class Transvers
     /// <summary>
     /// Semitones (0 to 11) from the tonic up to the note at this note number.
     /// </summary>
-    public static int ConvertNumNoteToSign(Note tonic, int numNote, Tuning tuning, bool leftHanded)
+    public static int ConvertNumNoteToSign(Note tonic, int numNote, Tuning tuning, bool rightHandedNum)
     {
-        return ((int)ConvertNumNoteToNote(numNote, tuning, leftHanded) - (int)tonic + 12) % 12;
+        return ((int)ConvertNumNoteToNote(numNote, tuning, rightHandedNum) - (int)tonic + 12) % 12;
     }
 
     /// <summary>

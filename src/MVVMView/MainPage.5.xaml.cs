@@ -38,14 +38,16 @@ public partial class MainPage : ContentPage
 	}
 
 	/// <summary>
-	/// Each appearance of the neck loads the note sounds the audio bank plays, counts one more
-	/// access of the main page and checks whether to ask for a rating. The first access also sets
-	/// the hand and the search mode that the user left.
+	/// Each appearance of the neck counts one more access of the main page, checks whether to ask
+	/// for a rating and loads the note sounds the audio bank plays. The first access also sets the
+	/// hand and the search mode that the user left.
 	/// </summary>
 	protected override async void OnAppearing()
 	{
 		base.OnAppearing();
 		var mainVM = (MainVM)BindingContext;
+		Transvers.numberOfMainPageAccess++;
+		mainVM.CheckAppCountAndRate();
 		await ServiceHelper.GetService<AudioBankService>().LoadNotesAsync(App.staticAllNotesAndOctaves);
 		if (mainVM.FirstAccessOfMainPageAccess++ == 0)
 		{
@@ -55,7 +57,5 @@ public partial class MainPage : ContentPage
 			else
 				await mainVM.StartIdMode();
 		}
-		Transvers.numberOfMainPageAccess++;
-		mainVM.CheckAppCountAndRate();
 	}
 }

@@ -525,7 +525,7 @@ public partial class MainVM : BaseVM
         string tuningStr = Transvers.ConvertTuningToTuningStr(tuning);
 
         // crée un nouveau 	TuningPreset avec ces paramètres
-        TuningPreset newTuningPreset = new TuningPreset(tuning, tuningName, tuningStr);
+        TuningPreset newTuningPreset = new TuningPreset(new Tuning(tuning.Corde01, tuning.Corde02, tuning.Corde03, tuning.Corde04, tuning.Corde05, tuning.Corde06), tuningName, tuningStr);
 
         // insère en tête
         App.tuningPresets.Insert(0, newTuningPreset);
