@@ -142,6 +142,6 @@ public partial class App
 		staticExpanderHeight = staticSmallGuideHeaderHeight;
 		staticToCenter = 0;
 		staticToastExpressModeAndMainPageTranslationX = 0;
-		staticHighOrLightpicSize = coeffForTablette > 1 ? "High" : "Light";
+		staticHighOrLightpicSize = coeffForTablette > 1 ? "H" : "L";
 	}
 }

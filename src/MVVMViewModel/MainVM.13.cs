@@ -607,8 +607,8 @@ namespace DorveMex.MVVMViewModel {
         private double aquaLineHeight;
         private bool imageLoadingIndicatorIsVisible;
         private bool alertSlideUnderHeadIsVisible;
-        private bool myAccountFromMainIsEnabled;
-        private double myAccountFromMainOpacity;
+        private bool myAccountFromMainIsEnabled = true;
+        private double myAccountFromMainOpacity = 1;
         private double tonicsViewTranslationX;
         private bool blockedIsVisibleHautManche01;
         private bool blockedIsVisibleHautManche02;
