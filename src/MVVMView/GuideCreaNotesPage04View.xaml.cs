@@ -1,7 +1,7 @@
 using Microsoft.Maui.Controls.Shapes;
-using DorveMex.Model;
+using DorveMex.MVVMModel;
 using Microsoft.Maui.Devices;
-using DorveMex.ViewModel;
+using DorveMex.MVVMViewModel;
 
 namespace DorveMex.MVVMView;
 

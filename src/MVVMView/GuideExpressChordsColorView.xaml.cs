@@ -1,4 +1,3 @@
-using DorveMex.Engine;
 using DorveMex.MVVMViewModel;
 
 namespace DorveMex.MVVMView;

@@ -4,6 +4,7 @@ using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Internals;
 using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Controls.Xaml;
+using Path = Microsoft.Maui.Controls.Shapes.Path;
 
 namespace DorveMex.MVVMView
 {
@@ -11,6 +12,9 @@ namespace DorveMex.MVVMView
     [XamlFilePath("MVVMView\\GuideExpressNotesPage03View.xaml")]
     public partial class GuideExpressNotesPage03View : Grid
     {
+        private Image PicUnder;
+        private Image PicOver;
+
         /// <summary>
         /// The order of Children.Add sets the draw order: the under picture sits behind the fretted
         /// notes and the 0.8-opacity over picture sits in front of them.

@@ -1,8 +1,8 @@
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
 using DorveMex.Services;
-using DorveMex.ViewModels;
-using DorveMex.Models;
+using DorveMex.MVVMViewModel;
+using DorveMex.MVVMModel;
 
 namespace DorveMex.MVVMView;
 

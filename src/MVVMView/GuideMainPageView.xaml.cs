@@ -1,4 +1,4 @@
-using DorveMex.MessagesAndEvents;
+using DorveMex.Messages;
 using DorveMex.MVVMViewModel;
 using DorveMex.Services;
 

@@ -752,6 +752,10 @@ public class BaseVM : INotifyPropertyChanged
       }
    }
 
+   // GuideNavigationView draws these through NullToGeomConv, which builds the shape from its parameter.
+   public Geometry FullGeom { get; }
+   public Geometry EclairGeom { get; }
+
    //--------
 
    private bool visibilityCacheTuningSearch = false;

@@ -1007,6 +1007,8 @@ public class GuideVM: BaseVM
                 // LegendGuideScrollView instead of the Id view.
                 CurrentGuideScrollView = LegendGuideScrollView;
             }
+            else
+                CurrentGuideScrollView = IdGuideScrollView;
         }
         else if (currentGuideIndex == 2)
         {
@@ -1153,6 +1155,7 @@ public class GuideVM: BaseVM
         // or Crea before the lookup. Any other name that is not in guideNamesArray makes IndexOf
         // return -1, and the array accesses below then throw.
         int guideIndex = Array.IndexOf(guideNamesArray, where.Replace("Quinte", "Transposer").Replace("Gamme", "Crea").Replace("Quiz", "Crea"));
+        CurrentNumberOfPages = GuidePageIsVisibleConfigList[guideIndex].Count;
         int pageIndex;
         // Fixed targets are zero-based: Quinte opens Transposer page 4, Gamme opens Crea page 8
         // and Quiz opens Crea page 7. These indexes must stay below the number of configurations
