@@ -82,6 +82,10 @@ public partial class App
 		userPrefStopToastExpressMode = Preferences.Get(StorageConstants.UserPrefStopToastExpressMode, "");
 		userPrefStopToastFullMode = Preferences.Get(StorageConstants.UserPrefStopToastFullMode, "");
 		userPrefStopNumberOfChordNames = Preferences.Get(StorageConstants.UserPrefStopNumberOfChordNames, "");
+		// The user's status: lifetime when keys of the version before subscriptions are on the device
+		// (this version writes none of them), unless a restore has saved one.
+		memoUserStatus = Services.UserStatusInPreferenceService.IsUserBeforeSubsFromPreferenceKEYS();
+		Services.UserStatusInPreferenceService.LoadPreferencesUserStatusKEY();
 
 		string userChordsJson = Preferences.Get(StorageConstants.UserChords, "");
 		// Each chord is kept as its 7 constructor strings (Transvers.UpdateUserChordsInDevice).

@@ -101,7 +101,7 @@ namespace DorveMex
         }
         public async static Task NavigateToQuestionsAsync()
         {
-            await App.currentAppMainPage.Navigation.PushAsync(new QuestionPage());
+            await App.currentAppMainPage.Navigation.PushAsync(new QuestionsPage());
             OnChordsPage = false;
         }
         public async static Task NavigateToOneChordAsync(Chord theChord)

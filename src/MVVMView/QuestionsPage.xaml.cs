@@ -10,7 +10,6 @@ using Microsoft.Maui.Graphics;
 
 namespace DorveMex.MVVMView;
 
-[XamlFilePath("MVVMView\\QuestionsPage.xaml")]
 public partial class QuestionsPage : ContentPage
 {
     QuestionsVM questionsVM;

@@ -69,7 +69,7 @@ public class QuestionsVM : BaseVM
             }
         }
     }
-    private string changeSilentOrSonoreMode = LangResource.ChangeToSilentMode;
+    private string changeSilentOrSonoreMode = App.silentOrSonoreMode == "SilentMode" ? LangResource.ChangeToSonoreMode : LangResource.ChangeToSilentMode;
     public string ChangeSilentOrSonoreModeText
     {
         get => changeSilentOrSonoreMode;
@@ -134,7 +134,7 @@ public class QuestionsVM : BaseVM
             }
         }
     }
-    private string changeToLHorToRHText = LangResource.ChangeToLH;
+    private string changeToLHorToRHText = App.leftOrRightHanded == "LeftHanded" ? LangResource.ChangeToRH : LangResource.ChangeToLH;
     public string ChangeToLHorToRHText
     {
         get => changeToLHorToRHText;
@@ -144,6 +144,32 @@ public class QuestionsVM : BaseVM
             {
                 changeToLHorToRHText = value;
                 RaisePropertyChanged(nameof(ChangeToLHorToRHText));
+            }
+        }
+    }
+    private string fullChordPositionsText = LangResource.ChordPositions;
+    public string FullChordPositionsText
+    {
+        get => fullChordPositionsText;
+        set
+        {
+            if (fullChordPositionsText != value)
+            {
+                fullChordPositionsText = value;
+                RaisePropertyChanged(nameof(FullChordPositionsText));
+            }
+        }
+    }
+    private string guitarNeckText = LangResource.GuitarNeck;
+    public string GuitarNeckText
+    {
+        get => guitarNeckText;
+        set
+        {
+            if (guitarNeckText != value)
+            {
+                guitarNeckText = value;
+                RaisePropertyChanged(nameof(GuitarNeckText));
             }
         }
     }
@@ -347,8 +373,7 @@ public class QuestionsVM : BaseVM
         {
             ChangeSilentOrSonoreModeText = LangResource.ChangeToSilentMode;
         }
-        // These text properties are not declared in this class; they are set here with the others
-        // so every label shown on this page follows the new language.
+        // Set here with the others so every text of this page follows the new language.
         FullChordPositionsText = LangResource.ChordPositions;
         GuitarNeckText = LangResource.GuitarNeck;
         ChangeLanguageText = LangResource.ChangeLanguage;
