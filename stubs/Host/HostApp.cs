@@ -52,6 +52,7 @@ public class HostApp
         dataFolder ??= Environment.GetEnvironmentVariable("DORVEMEX_DATA") ?? Path.Combine(Directory.GetCurrentDirectory(), ".hostdata");
         Essentials.Install(FindSourceFolder(), dataFolder);
         DispatcherProvider.SetCurrent(new HostDispatcher(Ui));
+        DependencyService.Register<IFontNamedSizeService, HostFontNamedSizeService>();
 
         MauiApp = MauiProgram.CreateMauiApp();
         var services = new HostServices(MauiApp.Services);

@@ -65,6 +65,16 @@ class HostPlatformApplication : IPlatformApplication
     public IApplication Application { get; set; }
 }
 
+// Named font sizes ("Large" in a style) as a phone gives them.
+class HostFontNamedSizeService : IFontNamedSizeService
+{
+    public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => size switch
+    {
+        NamedSize.Micro => 10, NamedSize.Small or NamedSize.Caption => 12, NamedSize.Medium or NamedSize.Subtitle => 16,
+        NamedSize.Large => 22, NamedSize.Title => 24, NamedSize.Header => 96, _ => 14
+    };
+}
+
 class HostElementHandler : IElementHandler
 {
     public HostElementHandler(IMauiContext context) => MauiContext = context;
