@@ -4,7 +4,6 @@ using Microsoft.Maui.Controls;
 using DorveMex.Resources.Lang;
 using System.Text.Json;
 using Plugin.Maui.AppRating;
-using CommunityToolkit.Maui.Converters;
 using System.ComponentModel.Design;
 using Microsoft.Maui.Graphics;
 

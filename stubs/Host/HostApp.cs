@@ -206,6 +206,8 @@ public class HostApp
         bool Shown(Element e) { for (var x = e; x != null; x = x.Parent) if (x is VisualElement v && !v.IsVisible) return false; return true; }
         return all.FirstOrDefault(e => NameOf(e) == key && Shown(e))
             ?? all.FirstOrDefault(e => NameOf(e) == key)
+            // A label and the button laid over it may show the same text: the button is what a tap reaches.
+            ?? all.FirstOrDefault(e => Shown(e) && TextOf(e) == key && e is Button)
             ?? all.FirstOrDefault(e => Shown(e) && TextOf(e) == key)
             ?? all.FirstOrDefault(e => TextOf(e) == key);
     }

@@ -1,0 +1,64 @@
+using System.Globalization;
+using DorveMex.Host;
+using DorveMex.MVVMView;
+using DorveMex.MVVMViewModel;
+using Xunit;
+
+namespace DorveMex.Tests;
+
+// Settings and help (J17): language, hand and sound mode, site, mail; each setting kept for the next start.
+public class SettingsTests
+{
+    static QuestionsVM OpenSettings(HostApp host)
+    {
+        ((BaseVM)host.CurrentPage.BindingContext).NavigationToHelpCommand.Execute(null);
+        host.Settle();
+        return Assert.IsType<QuestionsVM>(Assert.IsType<QuestionsPage>(host.CurrentPage).BindingContext);
+    }
+
+    [Fact]
+    public void TheSettingsPageChangesLanguageHandAndSoundAndOpensSiteAndMail()
+    {
+        var host = Start.App();
+        OpenSettings(host);
+        var output = new StringWriter();
+        Console.SetOut(output);
+        Alerts.ReadAnswer = () => "French";
+        host.Tap(host.Find("Change language"));
+        host.Settle();
+        Assert.Equal("fr", CultureInfo.DefaultThreadCurrentUICulture.Name);
+        host.Tap(host.Find("Website"));
+        OpenSettings(host).SendEmailCommand.Execute(null);
+        host.Tap(host.Find("Switch to left-handed"));
+        host.Settle();
+        Assert.IsType<MainPage>(host.CurrentPage);
+        OpenSettings(host);
+        host.Tap(host.Find("Switch to silent mode"));
+        host.Settle();
+        Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
+
+        Assert.Contains("[launcher] open https://website.example/", output.ToString());
+        Assert.Contains("[email] to : Message from the app", output.ToString());
+        Assert.Equal(("LeftHanded", "SilentMode"), (App.leftOrRightHanded, App.silentOrSonoreMode));
+    }
+
+    [Fact]
+    public void EachSettingIsReadBackAtTheNextStartAndTheButtonsOfferTheOtherMode()
+    {
+        var data = Directory.CreateTempSubdirectory("dorvemex").FullName;
+        var host = Start.App(data);
+        Alerts.ReadAnswer = () => "German";
+        foreach (var command in new Func<QuestionsVM, System.Windows.Input.ICommand>[] { vm => vm.ChangeLanguageCommand, vm => vm.LeftOrRightHandedCommand, vm => vm.SilentOrSonoreModeCommand })
+        {
+            command(OpenSettings(host)).Execute(null);
+            host.Settle();
+        }
+
+        Start.App(data);
+        Assert.Equal(("de", "de", "LeftHanded", "SilentMode"), (App.userPrefLanguage, CultureInfo.DefaultThreadCurrentUICulture.Name, App.leftOrRightHanded, App.silentOrSonoreMode));
+        var vm = new QuestionsVM();
+        Assert.Equal(("Switch to right-handed", "Switch to sound mode"), (vm.ChangeToLHorToRHText, vm.ChangeSilentOrSonoreModeText));
+        // No setting is saved under a key of the version before subscriptions.
+        Assert.Equal(StorageConstants.MaybeUserBeforeSub, App.memoUserStatus);
+    }
+}
