@@ -12,6 +12,11 @@ public partial class TransposePage : ContentPage
         // Title comes from the XAML, so the view model must be built after InitializeComponent or
         // it gets an empty title.
         InitializeComponent();
+
+        // Wires every view to TransposeVM through compiled bindings. Must run after
+        // InitializeComponent, because the named views it binds are created there and are still
+        // null before it.
+        SetTransposerBindings();
         transposeVM = new TransposeVM(Title);
         this.BindingContext = transposeVM;
         App.transposerGridY = transposerGrid.Y;

@@ -136,6 +136,17 @@ class HostConnectivity : IConnectivity
     public event EventHandler<ConnectivityChangedEventArgs> ConnectivityChanged;
 }
 
+// Named font sizes ("Large"...) in points, as a phone gives them.
+class HostFontNamedSizeService : Microsoft.Maui.Controls.Internals.IFontNamedSizeService
+{
+    public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => size switch
+    {
+        NamedSize.Micro => 10, NamedSize.Small => 14, NamedSize.Medium => 17, NamedSize.Large => 22,
+        NamedSize.Body => 16, NamedSize.Header => 96, NamedSize.Title => 24, NamedSize.Subtitle => 16, NamedSize.Caption => 12,
+        _ => 14
+    };
+}
+
 static class Essentials
 {
     public static void Install(string packageFolder, string dataFolder)
@@ -150,6 +161,7 @@ static class Essentials
         SetCurrent(typeof(DeviceDisplay), new HostDeviceDisplay());
         SetCurrent(typeof(DeviceInfo), new HostDeviceInfo());
         SetCurrent(typeof(FileSystem), new HostFileSystem(packageFolder, dataFolder));
+        DependencyService.RegisterSingleton<Microsoft.Maui.Controls.Internals.IFontNamedSizeService>(new HostFontNamedSizeService());
     }
 
     static void SetDefault(Type type, object implementation) => Call(type, "SetDefault", implementation);
