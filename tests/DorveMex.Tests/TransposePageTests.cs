@@ -24,7 +24,7 @@ public class TransposePageTests
 
         host.Select(host.Find("CVG"), 3);
         host.Swipe(host.Find("CVD"), SwipeDirection.Left);
-        host.Tap(host.Find("TransposerLabel09"));
+        host.Tap(host.Find("Ropes@10,1"));
         host.Settle();
         Assert.Equal("C → F : Fourth", vm.IntervalText);
         Assert.Equal("C → F   F → Bb", vm.RopesNotesText);
