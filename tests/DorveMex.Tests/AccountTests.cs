@@ -63,4 +63,24 @@ public class AccountTests
         Assert.Equal(status, App.memoUserStatus);
         Assert.Equal(key == StorageConstants.UserStatus, Preferences.ContainsKey(StorageConstants.UserStatus));
     }
+
+    [Fact]
+    public void AfterEnoughVisitsOfTheNeckTheRatingIsAskedOnceThroughTheStoreStandIn()
+    {
+        Transvers.numberOfMainPageAccess = 0; // as in a new process
+        var host = Start.App();
+        Alerts.ReadAnswer = () => "Yes";
+        var printed = Run(host, () =>
+        {
+            for (int i = 0; i < 6; i++)
+            {
+                OpenAccount(host);
+                host.Back();
+                host.Settle();
+            }
+        });
+        Assert.Single(printed.Split('\n'), line => line.Contains("Do you like this app?"));
+        Assert.Contains("[store-rating] in-app rating asked", printed);
+        Assert.Equal("Done", App.userPrefAlertRating);
+    }
 }
