@@ -136,7 +136,8 @@ class HostConnectivity : IConnectivity
     public event EventHandler<ConnectivityChangedEventArgs> ConnectivityChanged;
 }
 
-// Named font sizes ("Large"...) in points, as a phone gives them.
+// Named font sizes ("Large"...) in points, as a phone gives them (obsolete in MAUI, still looked up).
+#pragma warning disable CS0612
 class HostFontNamedSizeService : Microsoft.Maui.Controls.Internals.IFontNamedSizeService
 {
     public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => size switch
@@ -146,6 +147,7 @@ class HostFontNamedSizeService : Microsoft.Maui.Controls.Internals.IFontNamedSiz
         _ => 14
     };
 }
+#pragma warning restore CS0612
 
 static class Essentials
 {
@@ -161,7 +163,9 @@ static class Essentials
         SetCurrent(typeof(DeviceDisplay), new HostDeviceDisplay());
         SetCurrent(typeof(DeviceInfo), new HostDeviceInfo());
         SetCurrent(typeof(FileSystem), new HostFileSystem(packageFolder, dataFolder));
+#pragma warning disable CS0612
         DependencyService.RegisterSingleton<Microsoft.Maui.Controls.Internals.IFontNamedSizeService>(new HostFontNamedSizeService());
+#pragma warning restore CS0612
     }
 
     static void SetDefault(Type type, object implementation) => Call(type, "SetDefault", implementation);
