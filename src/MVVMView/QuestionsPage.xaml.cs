@@ -4,13 +4,11 @@ using Microsoft.Maui.Controls;
 using DorveMex.Resources.Lang;
 using System.Text.Json;
 using Plugin.Maui.AppRating;
-using CommunityToolkit.Maui.Converters;
 using System.ComponentModel.Design;
 using Microsoft.Maui.Graphics;
 
 namespace DorveMex.MVVMView;
 
-[XamlFilePath("MVVMView\\QuestionsPage.xaml")]
 public partial class QuestionsPage : ContentPage
 {
     QuestionsVM questionsVM;
