@@ -6,14 +6,6 @@ namespace DorveMex.MVVMView;
 
 public partial class TuningPresetsPage : ContentPage
 {
-	public TuningPresetsPage()
-	{
-		InitializeComponent();
-		// PresetsTuningList exists only after InitializeComponent, so the template must be
-		// assigned afterwards.
-		PresetsTuningList.ItemTemplate = CreatePresetTemplate();
-	}
-
 	private DataTemplate CreatePresetTemplate()
 	{
 		return new DataTemplate(() =>

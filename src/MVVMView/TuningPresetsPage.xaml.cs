@@ -19,6 +19,9 @@ public partial class TuningPresetsPage : ContentPage
 	{
 		//Initialisation des Composants
 		InitializeComponent();
+		// PresetsTuningList exists only after InitializeComponent, so the template must be
+		// assigned afterwards.
+		PresetsTuningList.ItemTemplate = CreatePresetTemplate();
 		//Initialisation du view model
 		tuningPresetsVM = new TuningPresetsVM(PresetsTuningList, EntryModifTuning);
         //Mise en place du BindingContext

@@ -1,9 +1,8 @@
-using CommunityToolkit.Maui.Core.Extensions;
 using CommunityToolkit.Maui.Core.Platform;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
 using DorveMex.MVVMModel;
-using DorveMex.MVVMModel.Chord;
+using static DorveMex.MVVMModel.Chord;
 using DorveMex.Resources.Lang;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Shapes;
@@ -342,7 +341,7 @@ namespace DorveMex.MVVMViewModel
             string tuningName = Persotuning.Name();
 
             string tuningNotes = Transvers.ConvertTuningToTuningStr(Persotuning);
-            TuningPreset newTuningPreset = new TuningPreset(Persotuning, tuningName, tuningNotes);
+            TuningPreset newTuningPreset = new TuningPreset(new Tuning(Persotuning.Corde01, Persotuning.Corde02, Persotuning.Corde03, Persotuning.Corde04, Persotuning.Corde05, Persotuning.Corde06), tuningName, tuningNotes);
             // Index 0 keeps the newest preset first. The ScrollTo(0, ...) below depends on this.
             App.tuningPresets.Insert(0, newTuningPreset);
 
