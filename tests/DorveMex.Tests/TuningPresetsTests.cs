@@ -62,6 +62,25 @@ public class TuningPresetsTests
     }
 
     [Fact]
+    public void APresetSentToTheChordSearchIsTheTuningItSearchesIn()
+    {
+        var (host, vm) = OpenPresets();
+        Run(host, vm.CreateTuningsCommand);
+        Run(host, vm.TuneDownCommand, "1");
+        Run(host, vm.TuneDownCommand, "1");
+        Run(host, vm.SaveTuningButtonCommand);
+        Run(host, vm.SendTuningPresetToChordPositionsCommand);
+        var chords = (ChordsVM)Assert.IsType<ChordsPage>(host.CurrentPage).BindingContext;
+        Assert.Equal("D A D G B E", chords.TuningWanted);
+
+        Run(host, chords.TonicButtonCommand, "5");
+        Run(host, chords.ChordColorButtonCommand, "24");
+        Run(host, chords.LaunchSearchBtCommand);
+        Assert.NotEmpty(chords.DisplayChords);
+        Assert.All(chords.DisplayChords, c => Assert.Equal("D A D G B E", c.Tuning));
+    }
+
+    [Fact]
     public void AFactoryNameIsRefusedWithTheAppsAlertAndAKnownTuningCannotBeSavedAgain()
     {
         var (host, vm) = OpenPresets();
