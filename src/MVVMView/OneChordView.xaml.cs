@@ -1,7 +1,7 @@
 namespace DorveMex.MVVMView;
 
-using DorveMex.ViewModels;
-using DorveMex.Models;
+using DorveMex.MVVMViewModel;
+using DorveMex.MVVMModel;
 
 [XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class OneChordView : StackLayout

@@ -327,7 +327,7 @@ namespace DorveMex.MVVMViewModel
             // neck page. A name not listed here causes no navigation.
             switch (App.staticPageName)
             {
-                case "QuestionPage":
+                case "QuestionsPage":
                     await TransversNavigation.NavigateToQuestionsAsync();
                     break;
                 case "TransposePage":
@@ -392,9 +392,8 @@ namespace DorveMex.MVVMViewModel
         {
 
             tagEntry.Unfocus();
-            // Empty text acts as Cancel. Text made only of spaces is trimmed to an empty string
-            // below and is not rejected here.
-            if (TagEntryText == "")
+            // Empty text, or text made only of spaces, acts as Cancel.
+            if (TagEntryText.Trim() == "")
             {
                 CancelTagCmd();
                 return;
