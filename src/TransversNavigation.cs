@@ -77,6 +77,8 @@ namespace DorveMex
             // that root.
             await App.currentAppMainPage.Navigation.PopToRootAsync(true);
             OnChordsPage = false;
+            // Back on the neck: a chord opened from here returns here after a delete.
+            App.staticPageName = "";
 
         }
         public async static Task NavigateToTuningsAsync()

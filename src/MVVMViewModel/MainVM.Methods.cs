@@ -798,7 +798,7 @@ public partial class MainVM
 				if(CurrentGammeMode == null) { return; }
 				await ShowGammeFromGammeModeAsyncCmd(CurrentGammeMode);
 			}
-			else { await RefreshButtonAsyncCmd(); }
+			else if (!Transvers.OpenFromChordsPage) { await RefreshButtonAsyncCmd(); }
 		}
 	}
 
