@@ -6,6 +6,7 @@ using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.ApplicationModel.Communication;
 using Microsoft.Maui.ApplicationModel.DataTransfer;
 using Microsoft.Maui.Devices;
+using Microsoft.Maui.Media;
 using Microsoft.Maui.Networking;
 using Microsoft.Maui.Storage;
 
@@ -128,6 +129,17 @@ class HostEmail : IEmail
     }
 }
 
+// A screen capture has no pixels here: an empty picture of the phone's size.
+class HostScreenshot : IScreenshot, IScreenshotResult
+{
+    public bool IsCaptureSupported => true;
+    public Task<IScreenshotResult> CaptureAsync() => Task.FromResult<IScreenshotResult>(this);
+    public int Width => 1080;
+    public int Height => 2340;
+    public Task<Stream> OpenReadAsync(ScreenshotFormat format = ScreenshotFormat.Png, int quality = 100) => Task.FromResult<Stream>(new MemoryStream());
+    public Task CopyToAsync(Stream destination, ScreenshotFormat format = ScreenshotFormat.Png, int quality = 100) => Task.CompletedTask;
+}
+
 class HostConnectivity : IConnectivity
 {
     // The phone is taken as online; nothing here reaches the network by itself.
@@ -147,6 +159,7 @@ static class Essentials
         SetDefault(typeof(Share), new HostShare());
         SetDefault(typeof(Email), new HostEmail());
         SetCurrent(typeof(Connectivity), new HostConnectivity());
+        SetDefault(typeof(Screenshot), new HostScreenshot());
         SetCurrent(typeof(DeviceDisplay), new HostDeviceDisplay());
         SetCurrent(typeof(DeviceInfo), new HostDeviceInfo());
         SetCurrent(typeof(FileSystem), new HostFileSystem(packageFolder, dataFolder));
