@@ -1,5 +1,7 @@
 namespace DorveMex.MVVMView;
 
+using DorveMex.MVVMViewModel;
+using DorveMex.MVVMModel;
 
 [XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class OneChordView : StackLayout
