@@ -77,6 +77,8 @@ namespace DorveMex
             // that root.
             await App.currentAppMainPage.Navigation.PopToRootAsync(true);
             OnChordsPage = false;
+            // Back on the neck: a chord opened from here returns here after a delete.
+            App.staticPageName = "";
 
         }
         public async static Task NavigateToTuningsAsync()
@@ -101,7 +103,7 @@ namespace DorveMex
         }
         public async static Task NavigateToQuestionsAsync()
         {
-            await App.currentAppMainPage.Navigation.PushAsync(new QuestionPage());
+            await App.currentAppMainPage.Navigation.PushAsync(new QuestionsPage());
             OnChordsPage = false;
         }
         public async static Task NavigateToOneChordAsync(Chord theChord)

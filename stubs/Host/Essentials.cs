@@ -148,6 +148,19 @@ class HostConnectivity : IConnectivity
     public event EventHandler<ConnectivityChangedEventArgs> ConnectivityChanged;
 }
 
+// Named font sizes ("Large"...) in points, as a phone gives them (obsolete in MAUI, still looked up).
+#pragma warning disable CS0612
+class HostFontNamedSizeService : Microsoft.Maui.Controls.Internals.IFontNamedSizeService
+{
+    public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => size switch
+    {
+        NamedSize.Micro => 10, NamedSize.Small => 14, NamedSize.Medium => 17, NamedSize.Large => 22,
+        NamedSize.Body => 16, NamedSize.Header => 96, NamedSize.Title => 24, NamedSize.Subtitle => 16, NamedSize.Caption => 12,
+        _ => 14
+    };
+}
+#pragma warning restore CS0612
+
 static class Essentials
 {
     public static void Install(string packageFolder, string dataFolder)
@@ -163,6 +176,9 @@ static class Essentials
         SetCurrent(typeof(DeviceDisplay), new HostDeviceDisplay());
         SetCurrent(typeof(DeviceInfo), new HostDeviceInfo());
         SetCurrent(typeof(FileSystem), new HostFileSystem(packageFolder, dataFolder));
+#pragma warning disable CS0612
+        DependencyService.RegisterSingleton<Microsoft.Maui.Controls.Internals.IFontNamedSizeService>(new HostFontNamedSizeService());
+#pragma warning restore CS0612
     }
 
     static void SetDefault(Type type, object implementation) => Call(type, "SetDefault", implementation);
