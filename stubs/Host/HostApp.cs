@@ -214,8 +214,6 @@ public class HostApp
         bool Shown(Element e) { for (var x = e; x != null; x = x.Parent) if (x is VisualElement v && !v.IsVisible) return false; return true; }
         return all.FirstOrDefault(e => NameOf(e) == key && Shown(e))
             ?? all.FirstOrDefault(e => NameOf(e) == key)
-            // A label and the button laid over it may show the same text: the button is what a tap reaches.
-            ?? all.FirstOrDefault(e => Shown(e) && TextOf(e) == key && e is Button)
             ?? all.FirstOrDefault(e => Shown(e) && TextOf(e) == key)
             ?? all.FirstOrDefault(e => TextOf(e) == key);
     }
@@ -234,6 +232,9 @@ public class HostApp
             case Switch s: s.IsToggled = !s.IsToggled; break;
             case RadioButton r: r.IsChecked = true; break;
             default:
+                // A label under a button laid over it in the same cell (a later sibling): the tap reaches the button.
+                if (e is Label label && label.Parent is Layout layout && layout.Children.Skip(layout.Children.IndexOf(label) + 1).OfType<Button>()
+                    .FirstOrDefault(b => Grid.GetRow(b) == Grid.GetRow(label) && Grid.GetColumn(b) == Grid.GetColumn(label)) is Button over) { over.SendClicked(); return; }
                 for (var x = e; x != null; x = x.Parent)
                     if (x is View v && v.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault() is TapGestureRecognizer tap)
                     {

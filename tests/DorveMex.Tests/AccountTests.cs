@@ -67,7 +67,8 @@ public class AccountTests
     [Fact]
     public void AfterEnoughVisitsOfTheNeckTheRatingIsAskedOnceThroughTheStoreStandIn()
     {
-        Transvers.numberOfMainPageAccess = 0; // as in a new process
+        // The counters of uses start at 0, as in a new process.
+        Transvers.numberOfMainPageAccess = Transvers.numberOfChordPicShown = Transvers.numberOfChordsSearch = Transvers.numberOfTuningPresetsChange = Transvers.numberOfQuizPlay = 0;
         var host = Start.App();
         Alerts.ReadAnswer = () => "Yes";
         var printed = Run(host, () =>

@@ -28,7 +28,8 @@ public class SettingsTests
         host.Settle();
         Assert.Equal("fr", CultureInfo.DefaultThreadCurrentUICulture.Name);
         host.Tap(host.Find("Website"));
-        OpenSettings(host).SendEmailCommand.Execute(null);
+        OpenSettings(host);
+        host.Tap(host.Find("Send us your feedback"));
         host.Tap(host.Find("Switch to left-handed"));
         host.Settle();
         Assert.IsType<MainPage>(host.CurrentPage);
