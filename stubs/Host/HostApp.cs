@@ -232,8 +232,9 @@ public class HostApp
             case Switch s: s.IsToggled = !s.IsToggled; break;
             case RadioButton r: r.IsChecked = true; break;
             default:
-                // A label under a button laid over it in the same cell (a later sibling): the tap reaches the button.
-                if (e is Label label && label.Parent is Layout layout && layout.Children.Skip(layout.Children.IndexOf(label) + 1).OfType<Button>()
+                // A label with a button in the same cell (laid over it, or under it when the label lets touches
+                // through): the tap reaches the button.
+                if (e is Label label && label.Parent is Layout layout && layout.Children.OfType<Button>()
                     .FirstOrDefault(b => Grid.GetRow(b) == Grid.GetRow(label) && Grid.GetColumn(b) == Grid.GetColumn(label)) is Button over) { over.SendClicked(); return; }
                 for (var x = e; x != null; x = x.Parent)
                     if (x is View v && v.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault() is TapGestureRecognizer tap)
