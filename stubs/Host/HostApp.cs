@@ -230,8 +230,6 @@ public class HostApp
         bool Shown(Element e) { for (var x = e; x != null; x = x.Parent) if (x is VisualElement v && !v.IsVisible) return false; return true; }
         return all.FirstOrDefault(e => NameOf(e) == key && Shown(e))
             ?? all.FirstOrDefault(e => NameOf(e) == key)
-            // A label and the button laid over it may show the same text: the button is what a tap reaches.
-            ?? all.FirstOrDefault(e => Shown(e) && TextOf(e) == key && e is Button)
             ?? all.FirstOrDefault(e => Shown(e) && TextOf(e) == key)
             ?? all.FirstOrDefault(e => TextOf(e) == key);
     }
@@ -254,6 +252,9 @@ public class HostApp
                 // An input-transparent view lets the tap through to the button drawn under it.
                 if (e is VisualElement { InputTransparent: true } && e.Parent is Layout layout
                     && layout.Children.TakeWhile(c => c != e).OfType<Button>().LastOrDefault() is Button under) { Tap(under); return; }
+                // A label under a button laid over it in the same cell: the tap reaches the button.
+                if (e is Label label && label.Parent is Layout cell && cell.Children.SkipWhile(c => c != label).OfType<Button>()
+                    .FirstOrDefault(b => Grid.GetRow(b) == Grid.GetRow(label) && Grid.GetColumn(b) == Grid.GetColumn(label)) is Button over) { over.SendClicked(); return; }
                 for (var x = e; x != null; x = x.Parent)
                     if (x is View v && v.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault() is TapGestureRecognizer tap)
                     {
