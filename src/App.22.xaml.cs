@@ -6,6 +6,8 @@ namespace DorveMex;
 
 public partial class App : Microsoft.Maui.Controls.Application
 {
+	// Another app's start (a page handed in, CreateWindow): kept out of the build; App.19 holds this app's constructor.
+#if false
 	/// <summary>
 	/// The page handed in by the caller; it becomes the root of the window created below.
 	/// </summary>
@@ -24,6 +26,7 @@ public partial class App : Microsoft.Maui.Controls.Application
     {
 		return new Microsoft.Maui.Controls.Window(window);
     }
+#endif
 
     // => Acordes de MI: tónica, relativo menor y séptimo grado disminuido
     DataTemplate ChordsOfETemplate => new DataTemplate(() =>

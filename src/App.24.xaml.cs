@@ -2,12 +2,13 @@ using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Shapes;
 using DorveMex.Resources.Lang;
-using DorveMex.Views;
 
 namespace DorveMex
 {
     public partial class App : Application
     {
+        // Another app's start (SetCulture, AppShell): kept out of the build; App.19 holds this app's constructor.
+#if false
         /// <summary>
         /// SetCulture runs before InitializeComponent so that resources and LangResource strings
         /// built afterwards use the chosen culture.
@@ -18,6 +19,7 @@ namespace DorveMex
             InitializeComponent();
             MainPage = new AppShell();
         }
+#endif
 
         /// <summary>
         /// Baut die Tabelle mit den Q-Schaltflächen auf

@@ -3,6 +3,8 @@ using Microsoft.Maui.Controls.Shapes;
 
 namespace DorveMex {
     public partial class App : Application {
+        // Another app's start (NavPage): kept out of the build; App.19 holds this app's constructor.
+#if false
         public App() {
             InitializeComponent();
         }
@@ -10,6 +12,7 @@ namespace DorveMex {
         protected override Window CreateWindow(IActivationState activationState) {
             return new Window(new NavPage());
         }
+#endif
 
         // chord buttons of the D tonality: D, Bm, C#°
         private Grid LoadDChordsQButtons() {

@@ -1,10 +1,12 @@
-using Foundation;
 using Microsoft.Maui.Controls.Shapes;
 using DorveMex.Resources.Lang;
 namespace DorveMex;
 
 public partial class App : Application {
         private sealed partial class cm {
+            // The app whose resources and chord handler the row uses.
+            readonly App root = currentApp;
+
             /// <summary>
             /// The three cells split the width 3:2:1, so at 300 units wide Bb gets 150, Gm 100 and
             /// A° 50.

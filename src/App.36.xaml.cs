@@ -1,9 +1,6 @@
 using CommunityToolkit.Maui;
-using DorveMex.Collections;
-using DorveMex.Resources.Asset;
 using DorveMex.Resources.Lang;
 using Microsoft.Extensions.Configuration;
-using Microsoft.Maui.Controls.Compatibility;
 using Microsoft.Maui.Controls.Shapes;
 using System.Globalization;
 
@@ -11,6 +8,8 @@ namespace DorveMex;
 
 public partial class App : Application
 {
+    // Another app's start (LangSetting, Asset, AppShell): kept out of the build; App.19 holds this app's constructor.
+#if false
     public App()
     {
         InitializeComponent();
@@ -31,6 +30,7 @@ public partial class App : Application
         MainPage = new AppShell();
         
     }
+#endif
 
     // Vorlage für die Zeile mit den Akkorden Fd, Ebm und F°
     internal DataTemplate FdEbmFTemplate => new DataTemplate(CreateFdEbmFRow);

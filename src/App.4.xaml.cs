@@ -1,4 +1,3 @@
-using DorveMex.Services.Interfaces;
 using DorveMex.Resources.Lang;
 using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Devices;
@@ -7,6 +6,8 @@ namespace DorveMex
 {
     public partial class App : Application
     {
+        // Another app's start (AppShell): kept out of the build; App.19 holds this app's constructor.
+#if false
         public App()
         {
             InitializeComponent();
@@ -32,6 +33,7 @@ namespace DorveMex
         {
             return new Window(new AppShell());
         }
+#endif
 
         private DataTemplate CreateNoteTemplateB()
         {

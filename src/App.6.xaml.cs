@@ -5,6 +5,8 @@ namespace DorveMex
 {
     public partial class App : Application
     {
+        // Another app's start (LangResource.Init, AppShell): kept out of the build; App.19 holds this app's constructor.
+#if false
         public App()
         {
             InitializeComponent();
@@ -15,6 +17,7 @@ namespace DorveMex
 
         protected override Window CreateWindow(IActivationState? activationState)
             => new Window(new AppShell());
+#endif
 
         private DataTemplate CreateNoteCTemplate()
         {

@@ -5,6 +5,8 @@ namespace DorveMex
 {
     public partial class App : Application
     {
+        // Another app's start (LangResource.Load, AppShell): kept out of the build; App.19 holds this app's constructor.
+#if false
         public App()
         {
             // LangResource must be loaded and its Culture set before InitializeComponent, so XAML
@@ -18,6 +20,7 @@ namespace DorveMex
 
             MainPage = new AppShell();
         }
+#endif
 
         private DataTemplate CreateNoteDTemplate()
         {

@@ -78,6 +78,8 @@ namespace DorveMex
             Binding.Create(static (BaseVM vm) => vm.ChordsButtonStyleHeight),
         };
 
+        // Another app's start (SearchViewModel, AppShell): kept out of the build; App.19 holds this app's constructor.
+#if false
         /// <summary>
         /// Keeps the injected search view model referenced for the lifetime of the application
         /// object, even though App itself does not read it after construction.
@@ -100,5 +102,6 @@ namespace DorveMex
             // reach the view model through this field.
             viewModel = vm;
         }
+#endif
     }
 }
