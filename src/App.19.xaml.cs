@@ -53,6 +53,7 @@ public partial class App : Application
         InitializeComponent();
         currentApp = this;
         InitializeStaticState();
+        InitializeNoteTemplates();
         if (!MVVMModel.AllPossibleChords.ChordsDictionarysAllReadyInitialized) MVVMModel.AllPossibleChords.InitializeChordsDictionarys();
 
 		MainPage = new NavigationPage(new MVVMView.MainPage()) 

@@ -7,7 +7,7 @@ namespace DorveMex
     {
         #region Button_Clicks
         //Plays the three notes of the chord named by the button's CommandParameter
-        private async void QButton_clicked(object sender, EventArgs e)
+        internal async void QButton_clicked(object sender, EventArgs e)
         {
             // Null when the sender is not a Button, so the C major default below still plays.
             object parameter = (sender as Button)?.CommandParameter;

@@ -47,7 +47,7 @@ namespace DorveMex
             {
                 Children =
                 {
-                    new Rectangle {Fill=(SolidColorBrush)Resources["color_Cd"]},
+                    new Rectangle {Fill=(Color)Resources["color_Cd"]},
                     new Ellipse(),
                     new Label {Text=LangResource.Cd},
                     mainButtonTap
@@ -65,7 +65,7 @@ namespace DorveMex
 
                 Children =
                 {
-                    new Rectangle {Fill=(SolidColorBrush)Resources["color_Bb"]},
+                    new Rectangle {Fill=(Color)Resources["color_Bb"]},
                     new Ellipse(),
                     new Label
                     {
@@ -91,7 +91,7 @@ namespace DorveMex
 
                 Children =
                 {
-                    new Rectangle {Fill=(SolidColorBrush)Resources["color_C"]},
+                    new Rectangle {Fill=(Color)Resources["color_C"]},
                     new Ellipse(),
                     new Label
                     {

@@ -112,8 +112,13 @@ public partial class App
 		ExpressOrNotExpressSearch = Preferences.Get(StorageConstants.UserPrefExpressSearch, "ExpressSearch");
 	}
 
-	// Tapped on one of App's note templates; the parameter is the note's index.
-	void OnTapped(object sender, TappedEventArgs e)
+	// Tapped on one of App's note templates; the parameter is the note's index (Chord.Note): the
+	// note sounds, as a note tapped on the neck does, unless the app is in silent mode.
+	async void OnTapped(object sender, TappedEventArgs e)
 	{
+		if (silentOrSonoreMode == "SilentMode")
+			return;
+		string note = ((Chord.Note)int.Parse((string)e.Parameter)).ToString();
+		await TransversPlay.PlayAllNotesAsync(new[] { TransversGamme.GetGammeStrNoteAndOctaveFromOneSign(0, note) });
 	}
 }

@@ -127,4 +127,55 @@ public partial class App : Application
         };
         return basegrid;
     }
+
+    /// <summary>
+    /// The circle of fifths shows a row of chords per key (the key, its relative minor and the
+    /// diminished chord on its seventh degree), the transposer a tile per note. The templates of
+    /// App written in code go to the two selectors of App.xaml; run once App.xaml is loaded.
+    /// </summary>
+    void InitializeNoteTemplates()
+    {
+        var quinte = (Controls.QuinteNotesDataTemplateSelector)Resources["QuinteNotesTemplate"];
+        quinte.QuinteTemplateC = QButtonTemplate;
+        quinte.QuinteTemplateD = new DataTemplate(LoadDChordsQButtons);
+        quinte.QuinteTemplateA = new DataTemplate(CreateQW);
+        quinte.QuinteTemplateE = ChordsOfETemplate;
+        quinte.QuinteTemplateB = new DataTemplate(typeof(sounds.Note));
+        quinte.QuinteTemplateFd = FdEbmFTemplate;
+        quinte.QuinteTemplateCd = new DataTemplate(MakeQuickChord);
+        quinte.QuinteTemplateGd = new DataTemplate(CreateChordRowGdFmGdim);
+        quinte.QuinteTemplateEb = new DataTemplate(LoadChordRowTemplate);
+        quinte.QuinteTemplateBb = new DataTemplate(new cm().LoadDataTemplate);
+        quinte.QuinteTemplateF = new DataTemplate(CreateChordRowFDmEdim);
+
+        var transposer = (Controls.TransposerNotesDataTemplateSelector)Resources["TransposerNotesTemplate"];
+        transposer.TemplateA = new DataTemplate(CreateNoteATemplate);
+        transposer.TemplateBb = CreateNoteBbTemplate();
+        transposer.TemplateB = CreateNoteTemplateB();
+        transposer.TemplateC = CreateNoteCTemplate();
+        transposer.TemplateCd = CdNoteTemplate;
+        transposer.TemplateD = CreateNoteDTemplate();
+        transposer.TemplateEb = CreateEbNoteTemplate();
+        transposer.TemplateE = new DataTemplate(CreateNoteETemplateContent);
+        transposer.TemplateGd = new DataTemplate(LoadGdNoteTemplate);
+    }
+
+    // The row of G sharp (Gd, Fm, G°), the one key of the circle that no piece holds a row for.
+    Grid CreateChordRowGdFmGdim()
+    {
+        Grid row = new Grid
+        {
+            ColumnDefinitions =
+            {
+                new ColumnDefinition(new GridLength(3, GridUnitType.Star)),
+                new ColumnDefinition(new GridLength(2, GridUnitType.Star)),
+                new ColumnDefinition(GridLength.Star)
+            }
+        };
+        row.Resources.Add(new Style(typeof(Grid)) { Setters = { new Setter { Property = View.MarginProperty, Value = new Thickness(1) } } });
+        row.Add(CreateChordCell(0, "color_Gd", new Label { Text = LangResource.Gd }, "Gd"));
+        row.Add(CreateChordCell(1, "color_F", new Label { FormattedText = ChordName(LangResource.F, "m") }, "Fm"));
+        row.Add(CreateChordCell(2, "color_G", new Label { FormattedText = ChordName(LangResource.G, "°") }, "G°"));
+        return row;
+    }
 }

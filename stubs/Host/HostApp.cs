@@ -231,7 +231,19 @@ public class HostApp
         return all.FirstOrDefault(e => NameOf(e) == key && Shown(e))
             ?? all.FirstOrDefault(e => NameOf(e) == key)
             ?? all.FirstOrDefault(e => Shown(e) && TextOf(e) == key)
+            ?? all.OfType<CarouselView>().Where(Shown).SelectMany(CurrentItem).FirstOrDefault(e => NameOf(e) == key || TextOf(e) == key)
             ?? all.FirstOrDefault(e => TextOf(e) == key);
+    }
+
+    // What a carousel shows at its position, drawn from its template (the page holds no item views).
+    IEnumerable<Element> CurrentItem(CarouselView cv)
+    {
+        var item = cv.ItemsSource?.Cast<object>().ElementAtOrDefault(cv.Position);
+        var template = cv.ItemTemplate is DataTemplateSelector sel ? sel.SelectTemplate(item, cv) : cv.ItemTemplate;
+        if (item == null || template?.CreateContent() is not Element content) return [];
+        content.BindingContext = item;
+        content.Parent = cv;
+        return All(content);
     }
 
     static string TextOf(Element e) => e switch { Button b => b.Text, Label l => l.Text ?? l.FormattedText?.ToString(), Page p => p.Title, Span s => s.Text, _ => null };
@@ -304,6 +316,13 @@ public class HostApp
             var next = cv.Position + (direction == SwipeDirection.Left ? 1 : -1);
             if (cv.Loop && count > 0) next = (next + count) % count;
             cv.Position = Math.Clamp(next, 0, Math.Max(0, count - 1));
+            return;
+        }
+        if (e is SwipeView sv)
+        {
+            // A swipe to the right opens the left items: the swipe starts, then the first item runs.
+            ((ISwipeView)sv).SwipeStarted(new SwipeViewSwipeStarted(direction));
+            if ((direction == SwipeDirection.Right ? sv.LeftItems : sv.RightItems).OfType<SwipeItem>().FirstOrDefault() is SwipeItem item) ((IMenuItemController)item).Activate();
             return;
         }
         for (var x = e; x != null; x = x.Parent)
