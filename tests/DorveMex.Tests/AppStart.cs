@@ -14,6 +14,17 @@ public static class Start
         host.Start(dataFolder ?? Directory.CreateTempSubdirectory("dorvemex").FullName);
         return host;
     }
+
+    // The note files the app plays while the element named or reading this text is tapped.
+    public static string Played(HostApp host, string text)
+    {
+        var output = new StringWriter();
+        var console = Console.Out;
+        Console.SetOut(output);
+        try { host.Tap(host.Find(text)); host.Settle(); }
+        finally { Console.SetOut(console); }
+        return string.Join(" ", System.Text.RegularExpressions.Regex.Matches(output.ToString(), @"\[audio\] play (\w+)\.mp3").Select(m => m.Groups[1].Value));
+    }
 }
 
 public class AppStartTests

@@ -41,6 +41,23 @@ public class QuintePageTests
         Assert.IsType<AccountPage>(host.CurrentPage);
     }
 
+    // The row of a key: the key, its relative minor and the diminished chord on its seventh
+    // degree, each played as three notes.
+    [Fact]
+    public void TheRowOfTheKeyShownPlaysItsThreeChords()
+    {
+        var host = Start.App();
+        OpenQuinte(host);
+        host.Select(host.Find("QCV"), 1);
+        Assert.Equal("G3 B3 D4", Start.Played(host, "G"));
+        Assert.Equal("E4 G4 B4", Start.Played(host, "Em"));
+        Assert.Equal("Fd3 A3 C4", Start.Played(host, "F#°"));
+        host.Select(host.Find("QCV"), 8);
+        Assert.Equal("Gd3 C4 Eb4", Start.Played(host, "G#"));
+        Assert.Equal("F3 Gd3 C4", Start.Played(host, "Fm"));
+        Assert.Equal("G3 Bb3 Cd4", Start.Played(host, "G°"));
+    }
+
     [Fact]
     public void EachKeyIsAFifthAboveTheOneBefore()
     {

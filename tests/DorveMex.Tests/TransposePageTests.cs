@@ -51,6 +51,18 @@ public class TransposePageTests
         Assert.Equal("Eb → F#   G → Bb", vm.RopesNotesText);
     }
 
+    // A tapped note of a wheel sounds, unless the app is in silent mode.
+    [Fact]
+    public void ATappedNoteSoundsUnlessTheAppIsSilent()
+    {
+        var host = Start.App();
+        OpenTransposer(host);
+        host.Select(host.Find("CVG"), 4);
+        Assert.Equal("Cd3", Start.Played(host, "C#"));
+        App.silentOrSonoreMode = "SilentMode";
+        Assert.Equal("", Start.Played(host, "C#"));
+    }
+
     [Fact]
     public void TheWheelsAndStringsAreKeptAfterARestart()
     {
