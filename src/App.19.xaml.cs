@@ -71,8 +71,7 @@ public partial class App : Application
 		{
 			var grid = new Grid { Margin = new Thickness(1) };
 
-			// The parameter is a string index into MainPageVars.Instance.Variables; "1" picks that
-			// entry for this note.
+			// The parameter is the note's index that OnTapped receives; "1" is B flat.
 			var tapGesture = new TapGestureRecognizer { CommandParameter = "1" };
 			tapGesture.Tapped += OnTapped;
 			grid.GestureRecognizers.Add(tapGesture);
