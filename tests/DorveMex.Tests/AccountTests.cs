@@ -20,7 +20,8 @@ public class AccountTests
         var output = new StringWriter();
         Console.SetOut(output);
         act();
-        host.Settle();
+        // An alert's answer may go on on another thread (ContinueWith): give it time.
+        host.Settle(1500);
         Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
         return output.ToString();
     }

@@ -31,12 +31,12 @@ public class NeckTests
         Neck(prefs.Append((StorageConstants.UserPrefExpressSearch, "NotExpressSearch")).ToArray());
 
     // What the app prints (sounds, shares, toasts) while the action runs.
-    static string Printed(HostApp host, Action action)
+    static string Printed(HostApp host, Action action, int quietMs = 400)
     {
         var output = new StringWriter();
         var console = Console.Out;
         Console.SetOut(output);
-        try { action(); host.Settle(); host.Settle(); host.Settle(); }
+        try { action(); host.Settle(quietMs); host.Settle(quietMs); host.Settle(quietMs); }
         finally { Console.SetOut(console); }
         return output.ToString();
     }
@@ -239,7 +239,8 @@ public class NeckTests
         {
             host.CurrentPage.Navigation.PushAsync(new ContentPage());
             host.Settle();
-            string printed = Printed(host, () => host.Back());
+            // The prompt's answer is read on another thread (ContinueWith): give it time.
+            string printed = Printed(host, () => host.Back(), 1500);
             Assert.Contains("[store-rating] in-app rating asked", printed);
             Assert.Equal("Done", App.userPrefAlertRating);
         }
