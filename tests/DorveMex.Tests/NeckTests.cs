@@ -159,7 +159,7 @@ public class NeckTests
     }
 
     [Fact]
-    public void J7_TheChordIsPlayedAndSilentModeSilencesTheTappedNotes()
+    public void J7_TheChordIsPlayedAndSilentModePlaysNothing()
     {
         var (host, vm) = IdNeck();
         Tap(host, vm, CMajor);
@@ -168,7 +168,7 @@ public class NeckTests
             Assert.Contains($"[audio] play {note}.mp3", printed);
 
         (host, vm) = IdNeck((StorageConstants.UserPrefSilentOrSonoreMode, "SilentMode"));
-        Assert.DoesNotContain("[audio]", Printed(host, () => Tap(host, vm, CMajor)));
+        Assert.DoesNotContain("[audio]", Printed(host, () => { Tap(host, vm, CMajor); vm.PlayCommand.Execute("Fast"); }));
     }
 
     [Fact]
