@@ -250,8 +250,20 @@ public class HostApp
 
     // ---------- commands ----------
 
+    // As on a phone, only what is shown, with all its parents, and enabled can be used: otherwise
+    // one line says so and nothing happens.
+    static bool Unreachable(Element e)
+    {
+        string why = null;
+        for (var x = e; x != null && why == null; x = x.Parent)
+            if (x is VisualElement v) why = !v.IsVisible ? "hidden" : !v.IsEnabled ? "disabled" : null;
+        if (why != null) Console.WriteLine($"[host] {Describe(e)} is {why}: a user can't reach it");
+        return why != null;
+    }
+
     public void Tap(Element e)
     {
+        if (Unreachable(e)) return;
         switch (e)
         {
             case Button b: b.SendClicked(); break;
@@ -280,6 +292,7 @@ public class HostApp
 
     public void LongPress(Element e)
     {
+        if (Unreachable(e)) return;
         for (var x = e; x != null; x = x.Parent)
             if (x is VisualElement v && v.Behaviors.OfType<TouchBehavior>().FirstOrDefault() is TouchBehavior touch) { touch.RaiseLongPress(); return; }
         throw new InvalidOperationException($"{Describe(e)} has no long press");
@@ -287,6 +300,7 @@ public class HostApp
 
     public void Type(Element e, string text)
     {
+        if (Unreachable(e)) return;
         switch (e)
         {
             case Entry en: en.Text = text; en.SendCompleted(); break;
@@ -298,6 +312,7 @@ public class HostApp
 
     public void Select(Element e, int index)
     {
+        if (Unreachable(e)) return;
         switch (e)
         {
             case CarouselView cv: cv.Position = index; break;
@@ -310,6 +325,7 @@ public class HostApp
 
     public void Swipe(Element e, SwipeDirection direction)
     {
+        if (Unreachable(e)) return;
         if (e is CarouselView cv)
         {
             var count = cv.ItemsSource?.Cast<object>().Count() ?? 0;
