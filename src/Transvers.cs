@@ -354,13 +354,14 @@ public static partial class Transvers
     }
 
     /// <summary>
-    /// {tonic button, index in BasicChords.allBasicChordNames, index of the equal chord in
-    /// BasicChords.allBasic_Chords_list}; -1 where there is none. [2] != -1 means a basic chord.
+    /// {tonic button, index of its colour in BasicChords.allBasicChordColors, index of the equal
+    /// chord in BasicChords.allBasic_Chords_list}; -1 where there is none. [2] != -1 means a basic
+    /// chord. A major chord read from the neck has the colour "" where the catalogue has "Basic".
     /// </summary>
     public static int[] IndexIfIsBasicChord(Chord chord)
     {
         int tonicBt = ConvertTonicStrToNumBt(chord.Tonic);
-        int colorIndex = Array.IndexOf(BasicChords.allBasicChordColors, chord.ChordColor);
+        int colorIndex = Array.FindIndex(BasicChords.allBasicChordColors, color => ChordColorsAreTheSame(color, chord.ChordColor));
         int chordIndex = -1;
         if (tonicBt != -1 && colorIndex != -1)
             chordIndex = BasicChords.allBasic_Chords_list[colorIndex][tonicBt].FindIndex(basicChord => basicChord.Equals(chord));
@@ -615,7 +616,7 @@ public static partial class Transvers
     /// <summary>
     /// The note sounding at this note number. A number of the neck as shown is read on the
     /// mirrored string when the app is left-handed; rightHandedNum says the number is already
-    /// right-handed (a chord's notes), as MainVM passes it. Standard tuning, 37 gives C4.
+    /// right-handed (a chord's notes), as MainVM passes it. Standard tuning, 37 gives G3.
     /// </summary>
     public static NoteAndOct ConvertNumNoteToNoteAndOct(int numNote, Tuning tuning, bool rightHandedNum)
     {

@@ -3,11 +3,15 @@ namespace DorveMex.MVVMModel
     public partial class BasicChords
     {
         /// <summary>
-        /// The colour of each group of twelve names of allBasicChordNames, as the chords are named
+        /// The colour of each list of allBasic_Chords_list, as the chords are named
         /// (AllPossibleChords): "A" is "Basic", "mA" is "m", "m7->A" is "m 7". The index is the
         /// first index of allBasic_Chords_list.
         /// </summary>
         public readonly static string[] allBasicChordColors;
+
+        // The group of twelve names of allBasicChordNames of each list, in the order of the lists
+        // of this class (basic, Sus2, m, Sus4, 5, ...), which MainVM's basic colour indexes follow.
+        static readonly int[] namesGroupOfList = { 0, 2, 1, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15 };
 
         /// <summary>
         /// Every basic chord is found on the neck: for each colour and tonic, the positions of the
@@ -19,7 +23,7 @@ namespace DorveMex.MVVMModel
             allBasic_Chords_list = new List<List<List<Chord>>>();
             for (int t = 0; t < allBasicChordColors.Length; t++)
             {
-                string name = allBasicChordNames[t * 12];
+                string name = allBasicChordNames[namesGroupOfList[t] * 12];
                 string colour = name.Contains("->") ? name.Split("->")[0] : name.Substring(0, name.Length - 1);
                 // "mMaj7" is the colour of the buttons "m" and "Maj7", the longest element first.
                 var elements = new List<string>();

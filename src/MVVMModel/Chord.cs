@@ -83,6 +83,10 @@ public class Chord
     /// </summary>
     public string NumNotes => Id.Split('*')[3].Replace("u", "");
     /// <summary>
+    /// "n-n-n*tuning", as OneChordVM sets it: what OneChordView reads each string's note from.
+    /// </summary>
+    public string NumNotesAndTuning => NumNotes + "*" + Tuning;
+    /// <summary>
     /// Tonic and colour as written, "Basic" adding nothing: "C#m 7", "G".
     /// </summary>
     public string Name => TonicFormatted + ChordColor.Replace("Basic", "");

@@ -162,8 +162,10 @@ public partial class MainVM : BaseVM
                 }
                 DeselectNote(k);
                 RefreshBlockedIsVisibleHautManche(str, true);        
-                // The on-screen colour is worked out again from the restored selection, so the
-                // next tap merges against the chord that is really on the neck.
+                // The name shown is that of the notes kept, and the on-screen colour is worked out
+                // again from the restored selection, so the next tap merges against the chord that
+                // is really on the neck.
+                RefreshDisplayChord();
                 selectedChordColorOnScreen = Transvers.SignatureToChordsName(selectedChordSignature);
                 CalculeFirstFretAndLastFret();
                 RefreshTextChordColorOnGuitNotesFromSelected(); /// ne pas zapper, revient au BackgroundColor

@@ -704,12 +704,14 @@ namespace DorveMex.MVVMViewModel {
         private int numberOfGammeMatch;
         private string gammeMatchText;
 
-        private bool previousChord01IsVisible = false;
+        // One of the five images of each arrow shows at a time, each press showing the next
+        // (PreviousChordCmd, NextChordCmd): the first shows at the start.
+        private bool previousChord01IsVisible = true;
         private bool previousChord02IsVisible = false;
         private bool previousChord03IsVisible = false;
         private bool previousChord04IsVisible = false;
         private bool previousChord05IsVisible = false;
-        private bool nextChord01IsVisible = false;
+        private bool nextChord01IsVisible = true;
         private bool nextChord02IsVisible = false;
         private bool nextChord03IsVisible = false;
         private bool nextChord04IsVisible = false;

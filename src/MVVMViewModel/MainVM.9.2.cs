@@ -761,7 +761,7 @@ namespace DorveMex.MVVMViewModel
             List<int?> btChordColorOn = new List<int?>() { indexOfChordColorOn, indexOfChordColorToGetOn };
             // Maps a button index (0 to 15) to its basic chord colour index. A value of -1 marks
             // buttons that have no basic colour of their own. For example, index 5 maps to 4.
-            int[] basicChordColorIndexArray = { 2, 1, 3,-1,-1, 4, 5,-1, 6, 7, 8,-1, 9,-1,-1, 10 };
+            int[] basicChordColorIndexArray = { 1, 2, 3,-1,-1, 4, 5,-1, 6, 7, 8,-1, 9,-1,-1, 10 };
 
             // if no basic btchordcolor is on
             if (indexOfChordColorOn == -1)
