@@ -4,6 +4,24 @@ using DorveMex.Resources.Lang;
 namespace DorveMex;
 public partial class App : Application
 {
+	// The same start as App.19's constructor, which this app builds; kept out of the build.
+#if false
+	/// <summary>
+	/// Wraps the main page in a navigation page so a bar shows; its colour comes from an
+	/// application resource, which must exist before this runs.
+	/// </summary>
+	public App()
+	{
+		InitializeComponent();
+
+		MainPage = new NavigationPage(new MainPage()) 
+		{ 
+			BarBackgroundColor = (Color)Current.Resources["appBackDarkColor"], 
+			BarTextColor = Colors.White 
+		};
+	}
+#endif
+
 	protected override void OnStart()
 	{
 	}

@@ -67,9 +67,6 @@ public partial class App
 		NewGamme("Whole tone", [0, 2, 4, 6, 8, 10], ("Whole tone", 0)),
 		NewGamme("Augmented", [0, 3, 4, 7, 8, 11], ("Augmented", 0), ("Inverted augmented", 3))
 	};
-	// Shown when no scale mode was chosen yet: minor pentatonic.
-	public static GammeMode pentaModeMin = staticAllScales[0].Modes[4];
-	public static GammeMode memoGammeMode;
 
 	// Every note that can be played, by its sound file name.
 	public static string[] staticAllNotesAndOctaves = Enum.GetNames(typeof(NoteAndOct));

@@ -31,7 +31,6 @@ public partial class App
 	public static string memoUserStatus = StorageConstants.MaybeUserBeforeSub;
 	// Only its name is used, as the Preferences key of the circle-of-fifths position.
 	public static int QuintePosition;
-	public static Grid[] gridNote = new Grid[96];
 
 	public static string staticInstalledVersionNumber;
 	// Set when the latest version is looked up.
@@ -113,11 +112,9 @@ public partial class App
 	}
 
 	// Tapped on one of App's note templates; the parameter is the note's index (Chord.Note): the
-	// note sounds, as a note tapped on the neck does, unless the app is in silent mode.
+	// note sounds.
 	async void OnTapped(object sender, TappedEventArgs e)
 	{
-		if (silentOrSonoreMode == "SilentMode")
-			return;
 		string note = ((Chord.Note)int.Parse((string)e.Parameter)).ToString();
 		await TransversPlay.PlayAllNotesAsync(new[] { TransversGamme.GetGammeStrNoteAndOctaveFromOneSign(0, note) });
 	}

@@ -4,7 +4,7 @@ using DorveMex.Resources.Styles;
 using Microsoft.Maui.Controls.Shapes;
 using Plugin.Maui.Audio;
 using static DorveMex.MVVMModel.Chord;
-using static DorveMex.Transvers;
+using static DorveMex.MVVMModel.Transvers;
 using static DorveMex.MVVMView.MainPage;
 using Application = Microsoft.Maui.Controls.Application;
 

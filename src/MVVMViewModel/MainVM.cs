@@ -889,6 +889,7 @@ namespace DorveMex.MVVMViewModel
         /// pauseChordFromScroll holds back chord updates driven by the scroll.
         /// </summary>
         bool scrolling;
+        Stopwatch scrollStopwatch = new Stopwatch();
         bool pauseChordFromScroll;
         double displayInvChordTextOpacity;
         double displayChordTextOpacity;

@@ -27,8 +27,7 @@ namespace DorveMex.Services
             // background, does nothing; a failed open or create is swallowed and leaves the key
             // absent.
             if (_players.ContainsKey(note)) return;
-            // Nothing sounds in the background, nor in the user's silent mode.
-            if (App.IsAppInBackground || App.silentOrSonoreMode == "SilentMode") return;
+            if (App.IsAppInBackground) return;
 
 
             try

@@ -59,7 +59,6 @@ namespace CommunityToolkit.Maui.Alerts
         public string Text { get; init; }
         public TimeSpan Duration { get; init; }
         public CommunityToolkit.Maui.Core.SnackbarOptions VisualOptions { get; init; }
-        public static Snackbar Make(string text) => new Snackbar { Text = text };
         public static Snackbar Make(string message, TimeSpan? duration = null, CommunityToolkit.Maui.Core.SnackbarOptions visualOptions = null) =>
             new Snackbar { Text = message, Duration = duration ?? TimeSpan.FromSeconds(3), VisualOptions = visualOptions };
         public Task Show(CancellationToken token = default)
@@ -67,11 +66,6 @@ namespace CommunityToolkit.Maui.Alerts
             Console.WriteLine($"[snackbar] {Text}");
             return Task.CompletedTask;
         }
-    }
-
-    public static class SnackbarVisualElementExtensions
-    {
-        public static Task DisplaySnackbar(this VisualElement element, string message) => Snackbar.Make(message).Show();
     }
 }
 

@@ -2,11 +2,10 @@
 // Only a test's own call to AddPurchaseForTest gives it one.
 namespace Plugin.InAppBilling
 {
-    public enum ItemType { InAppPurchase, Subscription }
+    public enum ItemType { InAppPurchase }
 
     public class InAppBillingPurchase
     {
-        public string ProductId { get; set; }
         public string PurchaseToken { get; set; }
     }
 
