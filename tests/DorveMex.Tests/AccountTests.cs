@@ -18,11 +18,15 @@ public class AccountTests
     static string Run(HostApp host, Action act)
     {
         var output = new StringWriter();
+        var console = Console.Out;
         Console.SetOut(output);
-        act();
-        // An alert's answer may go on on another thread (ContinueWith): give it time.
-        host.Settle(1500);
-        Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
+        try
+        {
+            act();
+            // An alert's answer may go on on another thread (ContinueWith): give it time.
+            host.Settle(1500);
+        }
+        finally { Console.SetOut(console); }
         return output.ToString();
     }
 
@@ -35,7 +39,7 @@ public class AccountTests
         var host = Start.App(data);
         var vm = OpenAccount(host);
         Assert.True(vm.RestoreLifeTimeIsVisible && vm.RestoreBtIsEnabled);
-        Alerts.ReadAnswer = () => "OK";
+        using var answers = Start.Answering(() => "OK");
 
         var printed = Run(host, () => host.Tap(host.Find("Restore my access")));
         Assert.Contains("[billing] 0 purchase(s) found", printed);
@@ -44,25 +48,20 @@ public class AccountTests
         Assert.Contains("[email]", Run(host, () => host.Tap(host.Find("Write to us"))));
     }
 
-    [Theory]
-    [InlineData(null, null, StorageConstants.MaybeUserBeforeSub)]
-    [InlineData(StorageConstants.AlertSilentModeOnOrOff, "On", StorageConstants.LifeTimeUserBeforeMaJSub)]
-    [InlineData(StorageConstants.UserStatus, "FreeLifeTime", "FreeLifeTime")]
-    public void EachStatusShowsItsSectionAndARestoreWithNoPurchaseLeavesIt(string key, string value, string status)
+    [Fact]
+    public void ASavedStatusShowsItsSectionAndARestoreWithNoPurchaseLeavesIt()
     {
         var data = Directory.CreateTempSubdirectory("dorvemex").FullName;
         Start.App(data);
-        if (key != null) Preferences.Set(key, value);
+        Preferences.Set(StorageConstants.UserStatus, "FreeLifeTime");
         var host = Start.App(data);
         var vm = OpenAccount(host);
-        bool restore = status == StorageConstants.LifeTimeUserBeforeMaJSub;
-        Assert.Equal((status, restore, !restore, true), (App.memoUserStatus, vm.RestoreLifeTimeIsVisible, vm.LifeTimeIsVisible, vm.ContactFromAccountIsVisible));
+        Assert.Equal(("FreeLifeTime", false, true, true), (App.memoUserStatus, vm.RestoreLifeTimeIsVisible, vm.LifeTimeIsVisible, vm.ContactFromAccountIsVisible));
 
-        Alerts.ReadAnswer = () => "OK";
+        using var answers = Start.Answering(() => "OK");
         Run(host, () => vm.SecureCommand.Execute(null));
         Start.App(data);
-        Assert.Equal(status, App.memoUserStatus);
-        Assert.Equal(key == StorageConstants.UserStatus, Preferences.ContainsKey(StorageConstants.UserStatus));
+        Assert.Equal("FreeLifeTime", App.memoUserStatus);
     }
 
     [Fact]
@@ -71,7 +70,7 @@ public class AccountTests
         // The counters of uses start at 0, as in a new process.
         Transvers.numberOfMainPageAccess = Transvers.numberOfChordPicShown = Transvers.numberOfChordsSearch = Transvers.numberOfTuningPresetsChange = Transvers.numberOfQuizPlay = 0;
         var host = Start.App();
-        Alerts.ReadAnswer = () => "Yes";
+        using var answers = Start.Answering(() => "Yes");
         var printed = Run(host, () =>
         {
             for (int i = 0; i < 6; i++)

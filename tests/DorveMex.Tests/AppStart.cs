@@ -8,12 +8,27 @@ namespace DorveMex.Tests;
 // Starts the program as the host does, each test with its own saved data.
 public static class Start
 {
+    static readonly System.Globalization.CultureInfo processCulture = System.Globalization.CultureInfo.CurrentCulture;
+
     public static HostApp App(string dataFolder = null)
     {
+        // As in a new process, the language an earlier start chose is not kept.
+        System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Globalization.CultureInfo.DefaultThreadCurrentUICulture = null;
+        System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.CurrentUICulture = processCulture;
         var host = new HostApp();
         host.Start(dataFolder ?? Directory.CreateTempSubdirectory("dorvemex").FullName);
         return host;
     }
+
+    // Alerts are answered so until the returned scope ends, then as before.
+    public static IDisposable Answering(Func<string> answer)
+    {
+        var before = Alerts.ReadAnswer;
+        Alerts.ReadAnswer = answer;
+        return new Scope(() => Alerts.ReadAnswer = before);
+    }
+
+    sealed class Scope(Action end) : IDisposable { public void Dispose() => end(); }
 
     // The note files the app plays while the element named or reading this text is tapped.
     public static string Played(HostApp host, string text)

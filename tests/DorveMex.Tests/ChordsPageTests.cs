@@ -56,6 +56,8 @@ public class ChordsPageTests
         Assert.NotEmpty(vm.DisplayChords);
         Assert.All(vm.DisplayChords, c => Assert.Equal(("A", "m", "E A D G B E"), (c.Tonic, c.ChordColor, c.Tuning)));
         Assert.Equal(vm.DisplayChords.Count.ToString(), vm.ResultsSize);
+        // Each card names the note of each string played: the open A string, "0", is an A.
+        Assert.Matches(@"Label ""0""\s+Label ""A""", host.Render());
 
         // Dim takes every other colour button, "Basic" (24) among them; taken off, it gives them back.
         Run(host, vm.ChordColorButtonCommand, "1");
@@ -149,7 +151,7 @@ public class ChordsPageTests
         Run(host, vm.TagsSuggestionTapedCommand, "camp");
         Assert.Equal("A*0*E A D G B E*50-65-80u", Assert.Single(vm.DisplayChords).Id);
 
-        Alerts.ReadAnswer = () => "yes";
+        using var answers = Start.Answering(() => "yes");
         Run(host, vm.DeleteChordCommand, vm.DisplayChords[0]);
         Assert.DoesNotContain("camp", App.allTags);
         Assert.Equal("", vm.TagWanted);

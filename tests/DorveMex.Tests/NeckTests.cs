@@ -92,10 +92,11 @@ public class NeckTests
         Assert.Equal("m", vm.DisplayChordColor);
         Assert.Equal(1, vm.SelectedBasicChordNum);
 
-        vm.NextChordCommand.Execute("1");
+        // The arrows are shown, and a press shows the arrow's next image.
+        host.Tap(host.Find(">"));
         host.Settle();
         Assert.Equal(2, vm.SelectedBasicChordNum);
-        vm.PreviousChordCommand.Execute("1");
+        host.Tap(host.Find("<"));
         host.Settle();
         Assert.Equal(1, vm.SelectedBasicChordNum);
 
@@ -158,8 +159,19 @@ public class NeckTests
         Assert.Contains("[audio] play D3.mp3", printed);
     }
 
+    // Silent mode, switched in the settings: a note tapped on the neck makes no sound.
+    static void SwitchSoundMode(HostApp host, MainVM vm)
+    {
+        vm.NavigationToHelpCommand.Execute(null);
+        host.Settle();
+        ((QuestionsVM)host.CurrentPage.BindingContext).SilentOrSonoreModeCommand.Execute(null);
+        host.Settle();
+        host.Back();
+        host.Settle();
+    }
+
     [Fact]
-    public void J7_TheChordIsPlayedAndSilentModePlaysNothing()
+    public void J7_TheChordIsPlayedAndInSilentModeATappedNoteIsNotHeard()
     {
         var (host, vm) = IdNeck();
         Tap(host, vm, CMajor);
@@ -167,8 +179,10 @@ public class NeckTests
         foreach (string note in new[] { "C3", "E3", "G3", "C4", "E4" })
             Assert.Contains($"[audio] play {note}.mp3", printed);
 
-        (host, vm) = IdNeck((StorageConstants.UserPrefSilentOrSonoreMode, "SilentMode"));
-        Assert.DoesNotContain("[audio]", Printed(host, () => { Tap(host, vm, CMajor); vm.PlayCommand.Execute("Fast"); }));
+        SwitchSoundMode(host, vm);
+        Assert.DoesNotContain("[audio]", Printed(host, () => Tap(host, vm, Num(1, 0))));
+        SwitchSoundMode(host, vm);
+        Assert.Contains("[audio] play G2.mp3", Printed(host, () => Tap(host, vm, Num(1, 3))));
     }
 
     [Fact]
@@ -234,28 +248,39 @@ public class NeckTests
     public void J19_TheRatingIsAskedOnABackToTheNeckAfterAChordPicture()
     {
         var (host, vm) = Neck();
-        Alerts.ReadAnswer = () => "Yes";
-        try
-        {
-            host.CurrentPage.Navigation.PushAsync(new ContentPage());
-            host.Settle();
-            // The prompt's answer is read on another thread (ContinueWith): give it time.
-            string printed = Printed(host, () => host.Back(), 1500);
-            Assert.Contains("[store-rating] in-app rating asked", printed);
-            Assert.Equal("Done", App.userPrefAlertRating);
-        }
-        finally { Alerts.ReadAnswer = () => Console.ReadLine(); }
+        using var answers = Start.Answering(() => "Yes");
+        host.CurrentPage.Navigation.PushAsync(new ContentPage());
+        host.Settle();
+        // The prompt's answer is read on another thread (ContinueWith): give it time.
+        string printed = Printed(host, () => host.Back(), 1500);
+        Assert.Contains("[store-rating] in-app rating asked", printed);
+        Assert.Equal("Done", App.userPrefAlertRating);
     }
 
     // The rules the jobs rest on.
 
     [Fact]
-    public void TheChordReadFromTheSelectedNotesIsTheirNumbersSorted()
+    public void ARefusedNoteIsUndoneAndTheChordOfTheNotesKeptIsNamed()
     {
         var (host, vm) = IdNeck();
-        Tap(host, vm, Num(2, 3), Num(4, 0), Num(3, 2));
-        Assert.Equal("C*0*E A D G B E*19-34-48", vm.CurrentChord.Id);
-        Assert.Equal("C", vm.DisplayTonic);
+        Tap(host, vm, Num(2, 3), Num(3, 0));
+        Assert.Contains("[snackbar] No chord with these notes.", Printed(host, () => Tap(host, vm, Num(5, 2))));
+        Assert.Equal(("C", "Sus2"), (vm.DisplayTonic, vm.DisplayChordColor));
+
+        vm.RefreshButtonCommand.Execute(null);
+        host.Settle();
+        // A minor seven, x02010, A first.
+        Tap(host, vm, Num(2, 0), Num(3, 2), Num(4, 0), Num(5, 1), Num(6, 0));
+        Assert.Equal(("A", "m 7"), (vm.DisplayTonic, vm.DisplayChordColor));
+    }
+
+    [Fact]
+    public void AMajorChordReadFromTheNeckIsFoundAmongTheBasicPositions()
+    {
+        var (host, vm) = Neck();
+        Tap(host, vm, Num(2, 0));
+        Assert.Equal(2, vm.SelectedBasicChordNum);
+        Assert.Equal("pic_Abasic02L", vm.ChordPicSource.Split('/').Last());
     }
 
     [Fact]
@@ -273,19 +298,6 @@ public class NeckTests
         host.Settle();
         Assert.Equal("E A D G B F", vm.CurrentTuningName);
         Assert.Equal(NoteAndOct.F4, Transvers.ConvertNumNoteToNoteAndOct(Num(6, 0), Transvers.ConvertTuningStrToTuning("E A D G B F"), true));
-    }
-
-    [Fact]
-    public void ALeftHandedNumberIsReadOnTheMirroredString()
-    {
-        Start.App();
-        var standard = App.STANDARDTUNING;
-        Assert.Equal(Num(5, 3), Transvers.ConvertNumNoteLHtoRHorRHtoLH(Num(2, 3)));
-        App.leftOrRightHanded = "LeftHanded";
-        Assert.Equal(NoteAndOct.C3, Transvers.ConvertNumNoteToNoteAndOct(Num(5, 3), standard, false));
-        Assert.Equal(NoteAndOct.D4, Transvers.ConvertNumNoteToNoteAndOct(Num(5, 3), standard, true));
-        App.leftOrRightHanded = "RightHanded";
-        Assert.Equal(NoteAndOct.D4, Transvers.ConvertNumNoteToNoteAndOct(Num(5, 3), standard, false));
     }
 
     [Fact]

@@ -63,6 +63,6 @@ public class QuintePageTests
     {
         var notes = OpenQuinte(Start.App()).QuinteNotes;
         for (int i = 0; i < 12; i++)
-            Assert.Equal(7, TransposeVM.Semitones(Transvers.ConvertTonicStrToNumBt(notes[i]), Transvers.ConvertTonicStrToNumBt(notes[(i + 1) % 12])));
+            Assert.Equal(7, (Transvers.ConvertTonicStrToNumBt(notes[(i + 1) % 12]) - Transvers.ConvertTonicStrToNumBt(notes[i]) + 12) % 12);
     }
 }

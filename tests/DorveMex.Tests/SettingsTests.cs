@@ -22,43 +22,49 @@ public class SettingsTests
         var host = Start.App();
         OpenSettings(host);
         var output = new StringWriter();
+        var console = Console.Out;
         Console.SetOut(output);
-        Alerts.ReadAnswer = () => "French";
-        host.Tap(host.Find("Change language"));
-        host.Settle();
-        Assert.Equal("fr", CultureInfo.DefaultThreadCurrentUICulture.Name);
-        host.Tap(host.Find("Website"));
-        OpenSettings(host);
-        host.Tap(host.Find("Send us your feedback"));
-        host.Tap(host.Find("Switch to left-handed"));
-        host.Settle();
-        Assert.IsType<MainPage>(host.CurrentPage);
-        OpenSettings(host);
-        host.Tap(host.Find("Switch to silent mode"));
-        host.Settle();
-        Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
+        try
+        {
+            host.Tap(host.Find("Website"));
+            OpenSettings(host);
+            host.Tap(host.Find("Send us your feedback"));
+            host.Tap(host.Find("Switch to left-handed"));
+            host.Settle();
+            Assert.IsType<MainPage>(host.CurrentPage);
+            OpenSettings(host);
+            host.Tap(host.Find("Switch to silent mode"));
+            host.Settle();
+            OpenSettings(host);
+            using var answers = Start.Answering(() => "French");
+            host.Tap(host.Find("Change language"));
+            host.Settle();
+        }
+        finally { Console.SetOut(console); }
 
+        Assert.Equal("fr", CultureInfo.DefaultThreadCurrentUICulture.Name);
         Assert.Contains("[launcher] open https://website.example/", output.ToString());
         Assert.Contains("[email] to : Message from the app", output.ToString());
         Assert.Equal(("LeftHanded", "SilentMode"), (App.leftOrRightHanded, App.silentOrSonoreMode));
     }
 
     [Fact]
-    public void EachSettingIsReadBackAtTheNextStartAndTheButtonsOfferTheOtherMode()
+    public void EachSettingIsReadBackAtTheNextStartInTheLanguageChosen()
     {
         var data = Directory.CreateTempSubdirectory("dorvemex").FullName;
         var host = Start.App(data);
-        Alerts.ReadAnswer = () => "German";
-        foreach (var command in new Func<QuestionsVM, System.Windows.Input.ICommand>[] { vm => vm.ChangeLanguageCommand, vm => vm.LeftOrRightHandedCommand, vm => vm.SilentOrSonoreModeCommand })
-        {
-            command(OpenSettings(host)).Execute(null);
-            host.Settle();
-        }
+        using (Start.Answering(() => "French"))
+            foreach (var command in new Func<QuestionsVM, System.Windows.Input.ICommand>[] { vm => vm.ChangeLanguageCommand, vm => vm.LeftOrRightHandedCommand, vm => vm.SilentOrSonoreModeCommand })
+            {
+                command(OpenSettings(host)).Execute(null);
+                host.Settle();
+            }
 
-        Start.App(data);
-        Assert.Equal(("de", "de", "LeftHanded", "SilentMode"), (App.userPrefLanguage, CultureInfo.DefaultThreadCurrentUICulture.Name, App.leftOrRightHanded, App.silentOrSonoreMode));
-        var vm = new QuestionsVM();
-        Assert.Equal(("Switch to right-handed", "Switch to sound mode"), (vm.ChangeToLHorToRHText, vm.ChangeSilentOrSonoreModeText));
+        host = Start.App(data);
+        Assert.Equal(("fr", "fr", "LeftHanded", "SilentMode"), (App.userPrefLanguage, CultureInfo.DefaultThreadCurrentUICulture.Name, App.leftOrRightHanded, App.silentOrSonoreMode));
+        Assert.Equal(("Créer", "Mon compte"), (((Button)host.Find("BtCrea")).Text, ((Button)host.Find("BtMyAccount")).Text));
+        var settings = OpenSettings(host);
+        Assert.Equal(("Passer en mode droitier", "Passer en mode sonore", "Changer de langue"), (settings.ChangeToLHorToRHText, settings.ChangeSilentOrSonoreModeText, settings.ChangeLanguageText));
         // No setting is saved under a key of the version before subscriptions.
         Assert.Equal(StorageConstants.MaybeUserBeforeSub, App.memoUserStatus);
     }

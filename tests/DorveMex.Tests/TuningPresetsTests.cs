@@ -85,7 +85,7 @@ public class TuningPresetsTests
     {
         var (host, vm) = OpenPresets();
         int alerts = 0;
-        Alerts.ReadAnswer = () => { alerts++; return "ok"; };
+        using var answers = Start.Answering(() => { alerts++; return "ok"; });
         Run(host, vm.CreateTuningsCommand);
         Run(host, vm.TuneUpCommand, "3");
         Run(host, vm.SaveTuningButtonCommand);
