@@ -74,26 +74,24 @@ class HostElementHandler : IElementHandler
     public void SetMauiContext(IMauiContext mauiContext) => MauiContext = mauiContext;
     public void SetVirtualView(IElement view) => VirtualView = view;
     public void UpdateValue(string property) { }
-    public void Invoke(string command, object args = null) { }
+    public virtual void Invoke(string command, object args = null) { }
     public void DisconnectHandler() { }
 }
 
-// A ScrollView needs a handler for ScrollToAsync to finish: this one moves the offsets at once.
-class HostScrollViewHandler : IViewHandler
+// A view's handler that draws nothing; the ones below answer the commands their views send.
+abstract class HostViewHandler(IMauiContext context) : HostElementHandler(context), IViewHandler
 {
-    public HostScrollViewHandler(IMauiContext context) => MauiContext = context;
-    public object PlatformView => null;
     public object ContainerView => null;
     public bool HasContainer { get; set; }
-    public IElement VirtualView { get; private set; }
     IView IViewHandler.VirtualView => (IView)VirtualView;
-    public IMauiContext MauiContext { get; private set; }
-    public void SetMauiContext(IMauiContext mauiContext) => MauiContext = mauiContext;
-    public void SetVirtualView(IElement view) => VirtualView = view;
-    public void UpdateValue(string property) { }
     public Size GetDesiredSize(double widthConstraint, double heightConstraint) => Size.Zero;
     public void PlatformArrange(Rect frame) { }
-    public void Invoke(string command, object args = null)
+}
+
+// A ScrollView needs a handler for ScrollToAsync to finish: this one moves the offsets at once.
+class HostScrollViewHandler(IMauiContext context) : HostViewHandler(context)
+{
+    public override void Invoke(string command, object args = null)
     {
         if (command == nameof(IScrollView.RequestScrollTo) && args is ScrollToRequest request && VirtualView is IScrollView scroll)
         {
@@ -102,7 +100,6 @@ class HostScrollViewHandler : IViewHandler
             scroll.ScrollFinished();
         }
     }
-    public void DisconnectHandler() { }
 
     public static void Attach(Element root, IMauiContext context)
     {
@@ -114,26 +111,13 @@ class HostScrollViewHandler : IViewHandler
 }
 
 // An Entry gets and loses focus as on a platform: Focus() and Unfocus() raise Focused and Unfocused.
-class HostEntryHandler : IViewHandler
+class HostEntryHandler(IMauiContext context) : HostViewHandler(context)
 {
-    public HostEntryHandler(IMauiContext context) => MauiContext = context;
-    public object PlatformView => null;
-    public object ContainerView => null;
-    public bool HasContainer { get; set; }
-    public IElement VirtualView { get; private set; }
-    IView IViewHandler.VirtualView => (IView)VirtualView;
-    public IMauiContext MauiContext { get; private set; }
-    public void SetMauiContext(IMauiContext mauiContext) => MauiContext = mauiContext;
-    public void SetVirtualView(IElement view) => VirtualView = view;
-    public void UpdateValue(string property) { }
-    public Size GetDesiredSize(double widthConstraint, double heightConstraint) => Size.Zero;
-    public void PlatformArrange(Rect frame) { }
-    public void Invoke(string command, object args = null)
+    public override void Invoke(string command, object args = null)
     {
         if (command == nameof(IView.Focus)) { ((IView)VirtualView).IsFocused = true; (args as FocusRequest)?.TrySetResult(true); }
         if (command == nameof(IView.Unfocus)) ((IView)VirtualView).IsFocused = false;
     }
-    public void DisconnectHandler() { }
 }
 
 public static class Alerts

@@ -67,8 +67,6 @@ public class AccountTests
     [Fact]
     public void AfterEnoughVisitsOfTheNeckTheRatingIsAskedOnceThroughTheStoreStandIn()
     {
-        // The counters of uses start at 0, as in a new process.
-        Transvers.numberOfMainPageAccess = Transvers.numberOfChordPicShown = Transvers.numberOfChordsSearch = Transvers.numberOfTuningPresetsChange = Transvers.numberOfQuizPlay = 0;
         var host = Start.App();
         using var answers = Start.Answering(() => "Yes");
         var printed = Run(host, () =>

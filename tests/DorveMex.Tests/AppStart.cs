@@ -1,3 +1,4 @@
+using System.Globalization;
 using DorveMex.Host;
 using Xunit;
 
@@ -8,13 +9,15 @@ namespace DorveMex.Tests;
 // Starts the program as the host does, each test with its own saved data.
 public static class Start
 {
-    static readonly System.Globalization.CultureInfo processCulture = System.Globalization.CultureInfo.CurrentCulture;
+    static readonly CultureInfo processCulture = CultureInfo.CurrentCulture;
 
     public static HostApp App(string dataFolder = null)
     {
-        // As in a new process, the language an earlier start chose is not kept.
-        System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Globalization.CultureInfo.DefaultThreadCurrentUICulture = null;
-        System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.CurrentUICulture = processCulture;
+        // As in a new process, the language an earlier start chose is not kept and the uses are
+        // counted from zero.
+        CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = null;
+        CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = processCulture;
+        Transvers.numberOfChordPicShown = Transvers.numberOfMainPageAccess = Transvers.numberOfQuizPlay = Transvers.numberOfChordsSearch = Transvers.numberOfTuningPresetsChange = 0;
         var host = new HostApp();
         host.Start(dataFolder ?? Directory.CreateTempSubdirectory("dorvemex").FullName);
         return host;

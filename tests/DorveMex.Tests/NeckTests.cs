@@ -15,7 +15,6 @@ public class NeckTests
     // earlier start of this test process left in statics is put back as a new process has it.
     static (HostApp host, MainVM vm) Neck(params (string key, string value)[] prefs)
     {
-        Transvers.numberOfChordPicShown = Transvers.numberOfMainPageAccess = Transvers.numberOfQuizPlay = Transvers.numberOfChordsSearch = Transvers.numberOfTuningPresetsChange = 0;
         App.onVerifyQuizz = App.onQuizz = Transvers.FromBtDisplay = false;
         App.byPassAvoidDoublon = App.byPassShowAllGuitNotesAndTextChordColor = false;
         App.ExpressCreaOrNotExpressCrea = "NotExpressCrea";
