@@ -26,7 +26,7 @@ public partial class App : Application
 		R["gui_back"] = Colors.Azure;
 		R["key_on"] = Colors.LightPink;
 		R["key_in"] = Colors.LightCyan;
-		PowerModeRectangle.Fill = R["key_on"] as Brush;
+		PowerModeRectangle.Fill = new SolidColorBrush((Color)R["key_on"]);
 
 		// Runs after the colour keys are set, so StaticResource lookups such as color_G in the
 		// tile template find them when tiles are built.
