@@ -24,7 +24,7 @@ public partial class App : Application
         // The path is relative to the app package, so the file has to ship under Resources/Raw.
         var builder = new ConfigurationBuilder().AddJsonFile("Resources/Raw/appsettings.json");
         // Only the "Asset" section of the settings file is passed on to Asset.
-        Asset appAsset = new((IConfigurationRoot)builder.Build().GetSection("Asset"));  // hier wird Asset zusammengebaut
+        Asset appAsset = new(new ConfigurationBuilder().AddInMemoryCollection(builder.Build().GetSection("Asset").AsEnumerable(true)).Build());  // hier wird Asset zusammengebaut
 
         // The shell is created last so its pages already see the culture set above.
         MainPage = new AppShell();
