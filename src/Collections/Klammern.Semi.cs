@@ -18,16 +18,15 @@ public partial class Klammern : ContentPage
         if(state == "1") // aber das steht in Semi oder in Mode, nicht in Klammern
         {
             // A matching line runs the click handler as if that button had been tapped, setting fd
-            // and the highlight; every non-matching line writes its own number into fd, so each
-            // later line overwrites the one before.
-            if(startIt == "1") QButton_clicked(KlIn, EventArgs.Empty!); else QButtonGroup.fd = 1; 
-            if(startIt == "2") QButton_clicked(KlEx, EventArgs.Empty!); else QButtonGroup.fd = 2; 
-            if(startIt == "3") QButton_clicked(MuIn, EventArgs.Empty!); else QButtonGroup.fd = 3; 
-            if(startIt == "4") QButton_clicked(MuEx, EventArgs.Empty!); else QButtonGroup.fd = 4; 
-            if(startIt == "5") QButton_clicked(ZK  , EventArgs.Empty!); else QButtonGroup.fd = 5; 
-            if(startIt == "6") QButton_clicked(EK  , EventArgs.Empty!); else QButtonGroup.fd = 6; 
-            if(startIt == "7") QButton_clicked(AK  , EventArgs.Empty!); else QButtonGroup.fd = 7; 
-            if(startIt == "8") QButton_clicked(TK  , EventArgs.Empty!); else QButtonGroup.fd = 8; 
+            // and the highlight; later lines are skipped, and if no line matches, fd is set to 9.
+            if(startIt == "1") QButton_clicked(KlIn, EventArgs.Empty!); else
+            if(startIt == "2") QButton_clicked(KlEx, EventArgs.Empty!); else
+            if(startIt == "3") QButton_clicked(MuIn, EventArgs.Empty!); else
+            if(startIt == "4") QButton_clicked(MuEx, EventArgs.Empty!); else
+            if(startIt == "5") QButton_clicked(ZK  , EventArgs.Empty!); else
+            if(startIt == "6") QButton_clicked(EK  , EventArgs.Empty!); else
+            if(startIt == "7") QButton_clicked(AK  , EventArgs.Empty!); else
+            if(startIt == "8") QButton_clicked(TK  , EventArgs.Empty!); else
             if(startIt == "9") QButton_clicked(MnD , EventArgs.Empty!); else QButtonGroup.fd = 9; 
         }
     }
