@@ -29,6 +29,7 @@ public partial class ChordsPage : ContentPage
 	public ChordsPage(ChordsVM vm)
 	{
 		InitializeComponent();
+		BindingContext = vm;
 	}
 
 	private DataTemplate CreateMoreResultsTemplate()
