@@ -80,7 +80,7 @@ public partial class GuidePage : ContentPage
 					viewModel.IsExpanded05 = false;
 					viewModel.HeightGuideExpander05 = GetStarted05.Height + 20;
 					
-					viewModel.X6LsizeScaled = viewModel.X2Lsize;
+					viewModel.X6LsizeScaled = viewModel.X6Lsize;
 					viewModel.X2LsizeScaled = viewModel.X2Lsize;
 
 					if (viewModel != null)
