@@ -416,6 +416,7 @@ public partial class GuideQuizzView : ContentView
         // so the Length switch below and in the checker, stays tied to the number of chord types.
         vmGuide_Quizz.QuizzChordColorGuess = new string(' ', vmGuide_Quizz.QuizzChordColorGuess.Length); //couleurs accords
         vmGuide_Quizz.QuizzModeIsEnabled = vmGuide_Quizz.audioButtonIsEnabled = true; //apres validation, on deverrouille
+        vmGuide_Quizz.QuizzResult = false;
         bool letterEnabled = true;
         // Mode 2 leaves the letter fields disabled after a restart. Modes 1 and 3 re-enable them.
         if (vmGuide_Quizz.QuizzModeIsVerifIdentify == 2) letterEnabled = false;
