@@ -292,7 +292,7 @@ public partial class MainPage : ContentPage
                         string[] names = PlayEffectClass.ChordsToBeReloadedName[1..^1].Split(',');   //without []
                         string closing = PlayEffectClass.ChordsToBeReloadedName[^1..];
 
-                        int i = Array.IndexOf(names, (value + 2).ToString());
+                        int i = Array.IndexOf(names, (int.Parse(value) + 2).ToString());
 
                         List<string> nameList = names.ToList();
                         nameList.RemoveAt(i);
