@@ -47,8 +47,8 @@ public partial class MainPage : ContentPage
     #region INIT
     /// <summary>
     /// Builds the main screen. Steps run in a set order: the view model is created from the screen
-    /// state, static page flags are reset, the fretboard menu is filled, and then the view model is
-    /// replaced by one that carries the saved creations.
+    /// state, static page flags are reset, the fretboard menu is filled, and then the saved
+    /// creations are loaded onto the view model.
     /// </summary>
     public MainPage()
     {
@@ -280,17 +280,11 @@ public partial class MainPage : ContentPage
 
         //RECUP creationsEnregistréesels de la dernière session si dispo
         int CreationsEnregistreesHowMuchAre = MainVMTransitionnal.RecVM().Recup_MaSession_CreationsEnregistrees().Count;
-        // Set_RecVM installs a new MainVM instance that is built with only CreationsEnregistrees
-        // set. Anything written through RecVM() above this call belongs to the previous instance.
-        // Values that must be on the live view model have to be assigned after this call.
-        MainVMTransitionnal.Set_RecVM(
-            new MainVM()
-            {
-                CreationsEnregistrees = MainVMTransitionnal.RecVM().Recup_MaSession_CreationsEnregistrees()
-            }
-            );
+        // The saved creations are set on the live view model, so everything written through
+        // RecVM() above this line is kept.
+        MainVMTransitionnal.RecVM().CreationsEnregistrees = MainVMTransitionnal.RecVM().Recup_MaSession_CreationsEnregistrees();
 
-        // The count comes from the session read made before the replacement. With zero saved
+        // The count comes from the session read made before the assignment. With zero saved
         // creations, the selected menu index and the restore both keep their defaults, so a first
         // launch or an empty session never touches shape 0.
         if (CreationsEnregistreesHowMuchAre > 0)
@@ -303,7 +297,7 @@ public partial class MainPage : ContentPage
         // parce qu/shapes vides à cause des frets cachés
         if (CreationsEnregistreesHowMuchAre > 0)
         {
-            // This restore needs the new view model, since it reads back the saved shapes. It must
+            // This restore needs the saved creations, since it reads back the saved shapes. It must
             // run last in the constructor so the shapes it rebuilds are not overwritten by later
             // setup.
             Remplir_ShapesSauvegardées_RestoreDernieresPages_RecreateTextsListUI();
