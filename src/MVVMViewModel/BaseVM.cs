@@ -1632,6 +1632,7 @@ public class BaseVM : INotifyPropertyChanged
       for (int x = 0; x < 14; x++)
       {
          RefreshRopeTransposerHeight(x, dixiemeHauteurCases);
+         RefreshTransposerOpacity(x, 0.75);
       }
       RefreshRopeTransposerHeight(4, DemiHauteurTransposerCases);
       RefreshTransposerOpacity(4, 0);
