@@ -1871,23 +1871,23 @@ public class ChordsVM : BaseVM
             firstSearchHaveBeenDone = !string.IsNullOrEmpty(tonicWanted) || !string.IsNullOrEmpty(TagWanted);
             if (firstSearchHaveBeenDone && string.IsNullOrEmpty(TagWanted))
             {
-                // Wait blocks the constructor until the list is restored, so the button states set
-                // below read the finished state.
-                Task.Run(async () =>
+                // Runs on the main thread; the restore sets its own button states once the list is
+                // back, after those set below.
+                MainThread.BeginInvokeOnMainThread(async () =>
                 {
                     await RunActInd();
                     UseMemoToByPassSearchChords();
                     await StopActInd();
-                }).Wait();
+                });
             }
             else if (!string.IsNullOrEmpty(TagWanted))
             {
-                Task.Run(async () =>
+                MainThread.BeginInvokeOnMainThread(async () =>
                 {
                     await RunActInd();
                     await UpdateListOfChordsAsync();
                     await StopActInd();
-                }).Wait();
+                });
             }
             else
             {
@@ -1926,6 +1926,7 @@ public class ChordsVM : BaseVM
         FretTextColor12 = fretTextColorArray[12];
         FretTextColor13 = fretTextColorArray[13];
         FretTextColor14 = fretTextColorArray[14];
+        FretTextColor15 = fretTextColorArray[15];
     }
     private void RefreshAllFretTextBackgroundColor()
     {
@@ -1946,6 +1947,7 @@ public class ChordsVM : BaseVM
         FretTextBackgroundColor12 = fretTextBackgroundColorArray[12];
         FretTextBackgroundColor13 = fretTextBackgroundColorArray[13];
         FretTextBackgroundColor14 = fretTextBackgroundColorArray[14];
+        FretTextBackgroundColor15 = fretTextBackgroundColorArray[15];
     }
 
     /// <summary>
@@ -2082,21 +2084,21 @@ public class ChordsVM : BaseVM
 
     private void AllButtonsChordColorBackgroundInBlack()
     {
-        for (int i = 0; i < 24; i++)
+        for (int i = 0; i <= 24; i++)
         {
             RefreshBtChordColorBackgroundColor(i, Colors.Transparent);
         }
     }
     private void AllButtonsChordColorTextInAqua()
     {
-        for (int i = 0; i < 24; i++)
+        for (int i = 0; i <= 24; i++)
         {
             RefreshBtChordColorTextColor(i, Colors.Aqua);
         }
     }
     private void AllNotSelectedButtonsChordColorTextInDarkSlateGray()
     {
-        for (int i = 0; i < 24; i++)
+        for (int i = 0; i <= 24; i++)
         {
             if (BtChordColorTextColor(i) == Colors.Aqua)
             {
