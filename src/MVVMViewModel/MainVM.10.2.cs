@@ -931,17 +931,18 @@ public partial class MainVM : BaseVM
     /// </summary>
     async Task ChordFromScroll(Chord chord)
     {
-        // The activity indicator starts before the early returns below, and those returns do not
-        // stop it.
+        // The activity indicator starts before the early returns below; only the first of them
+        // stops it.
         await RunActInd();
         string chordId;
         string[] tokens;
-        if (chord.Id.Contains('*'))
+        if (chord != null && chord.Id.Contains('*'))
         {
             tokens = chord.Id.Split("*");
         }
         else
         {
+            await StopActInd();
             return;
         }
         chordId = tokens[0] + "*" + tokens[1] + "*" + tokens[2] + "*" + tokens[3];
