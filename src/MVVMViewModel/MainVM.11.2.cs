@@ -143,7 +143,7 @@ public partial class MainVM: BaseVM
     /// <summary>
     /// Maps a scroll offset to the first fret shown at the top of the neck. A fret counts as
     /// visible once enough of it is on screen, and the required share grows with the fret number
-    /// (0.7 of fret 2 up to the whole of fret 9).
+    /// (0.7 of fret 2 up to the whole of frets 9 and 10).
     /// </summary>
     public int GetFirstVisibleFret(double scrolled)
     {
@@ -182,11 +182,9 @@ public partial class MainVM: BaseVM
         }
         else if (scrolled > (App.staticCumulHeigthFrets[8] - App.staticHeigthFrets[8] * 0.95) && scrolled <= (App.staticCumulHeigthFrets[9] - App.staticHeigthFrets[9] * 1.0))
         {
-            // The range for 10 repeats fret 9's upper bound, so any value above it returns 0, the
-            // "not found" value.
             return 9;
         }
-        else if (scrolled > (App.staticCumulHeigthFrets[8] - App.staticHeigthFrets[8] * 1.0) && scrolled <= (App.staticCumulHeigthFrets[9] - App.staticHeigthFrets[9] * 1.0))
+        else if (scrolled > (App.staticCumulHeigthFrets[9] - App.staticHeigthFrets[9] * 1.0) && scrolled <= (App.staticCumulHeigthFrets[10] - App.staticHeigthFrets[10] * 1.0))
         {
             return 10;
         }
@@ -488,6 +486,16 @@ public partial class MainVM: BaseVM
         if (capo == 0 || scrolled < App.staticCumulHeigthFrets[capo] - AlertSlideHeight - CapoHeight)
         {
             CapoToSlideUnderIsVisible = false;
+
+            // show again the notes that the capo branch may have hidden
+            j = 0;
+            for (; j <= 95; j++)
+            {
+                if (capo != 0 && Transvers.ConvertNumToFret(j) != capo)
+                {
+                    gridNote[j].IsVisible = true;
+                }
+            }
 
             if (capo != 0)
             {
