@@ -81,7 +81,7 @@ public partial class MainVM : BaseVM
         {
             return 9;
         }
-        if (scrolled > App.staticCumulHeigthFrets[8] - App.staticHeigthFrets[8] * 1 && scrolled <= App.staticCumulHeigthFrets[9] - App.staticHeigthFrets[9] * 1)
+        if (scrolled > App.staticCumulHeigthFrets[9] - App.staticHeigthFrets[9] * 1 && scrolled <= App.staticCumulHeigthFrets[10] - App.staticHeigthFrets[10] * 1)
         {
             return 10;
         }
