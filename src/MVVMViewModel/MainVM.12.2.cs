@@ -392,8 +392,9 @@ public partial class MainVM : BaseVM
             Array.Reverse(numNotesInt);
         for (int i = 0; i < numNotesLength; i++)
         {
-            if (listOfSelectedPath.Count != 0)
-                listOfSelectedPath[i].IsVisible = true;
+            tmp = GetSelectedPath(numNotesInt[i]);
+            if (tmp != null)
+                tmp.IsVisible = true;
             TransversPlay.PlayOneNote(numNotesInt[i], tuningInvolved);
             await Task.Delay(delay);
         }
