@@ -328,9 +328,10 @@ namespace DorveMex.MVVMViewModel
 			{
 				Path p = GetSelectedPath(numNotesInt[k]);
 
+				listOfSelectedPath.Add(p);
+
 				if (p != null)
 				{
-					listOfSelectedPath.Add(p);
 
 					// Markers are hidden first and shown again one by one as each note sounds.
 					p.IsVisible = false;
@@ -344,7 +345,7 @@ namespace DorveMex.MVVMViewModel
 			{
 				for (int k = 0; k < numNotes; k++)
 				{
-					if (listOfSelectedPath.Count != 0) listOfSelectedPath[k].IsVisible = true;
+					if (listOfSelectedPath[k] != null) listOfSelectedPath[k].IsVisible = true;
 
 					Transvers.PlayOneNote(numNotesInt[k], tuningInvolved);
 
@@ -355,7 +356,7 @@ namespace DorveMex.MVVMViewModel
 			{
 				for (int k = numNotes - 1; k >= 0; k--)
 				{
-					if (listOfSelectedPath.Count != 0) listOfSelectedPath[k].IsVisible = true;
+					if (listOfSelectedPath[k] != null) listOfSelectedPath[k].IsVisible = true;
 
 					Transvers.PlayOneNote(numNotesInt[k], tuningInvolved);
 
