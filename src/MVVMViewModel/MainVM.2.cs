@@ -14,10 +14,11 @@ namespace DorveMex.MVVMViewModel
     public partial class MainVM : BaseVM
     {
         /// <summary>
-        /// This is a plain auto-property, so assigning it raises no change notification. A binding
-        /// sees the new value only when it reads the property again.
+        /// Each setter goes through SetPropertyValue, so a binding sees the new value when it
+        /// changes.
         /// </summary>
-        public bool NumberOfChordNamesIsVisible { get; set; } = false;
+        private bool numberOfChordNamesIsVisible = false;
+        public bool NumberOfChordNamesIsVisible { get { return numberOfChordNamesIsVisible; } set { SetPropertyValue(ref numberOfChordNamesIsVisible, value); } }
 
         /// <summary>
         /// All these marker flags start false, so every fret, capo and number marker is hidden
