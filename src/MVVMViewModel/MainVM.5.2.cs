@@ -235,7 +235,7 @@ namespace DorveMex.MVVMViewModel
 
             // With no tonic button lit, no note on the neck can be named, so the neck is left as
             // it was.
-            if (tonicBtOnNum == -1) return;
+            if (tonicBtOnNum == -1) { await StopActInd(); return; }
 
             SortedSet<int> C_Notes = new SortedSet<int>();
             SortedSet<int> dbC_Notes = new SortedSet<int>();
@@ -264,7 +264,7 @@ namespace DorveMex.MVVMViewModel
 
             // A null result leaves every current field unchanged, so the previous gamme stays on
             // the neck.
-            if (likeAgamme == null) return;
+            if (likeAgamme == null) { await StopActInd(); return; }
 
             currentGammeStrNoteAndOctave = likeAgamme;
 
