@@ -331,7 +331,7 @@ namespace DorveMex.MVVMViewModel
 
         /// <summary>
         /// Toggles the scale ("Gamme") mode. On entry the current mode and chord are remembered so
-        /// leaving the scale can restore them; with no chord on the neck nothing is remembered.
+        /// leaving the scale can restore them; with no chord on the neck only the mode is remembered.
         /// </summary>
         private async Task ModeGammeStartOrQuitAsyncCmd()
         {
@@ -348,6 +348,10 @@ namespace DorveMex.MVVMViewModel
                 if (CurrentChord != null)
                 {
                     memoStateBeforeGammeInterlude = new (memoModeCreaOrIdOrGamme, CurrentChord);
+                }
+                else
+                {
+                    memoStateBeforeGammeInterlude = new (memoModeCreaOrIdOrGamme, null);
                 }
 
                 await StartGammeModeAsync();
