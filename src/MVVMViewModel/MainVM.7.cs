@@ -774,9 +774,9 @@ partial class MainVM
 		catch
 		{
 			// Access to share not given, we come back to the initial screen
-            DontDisplayAlertLongPress = false;
+            DontDisplayAlertLongPress = true;
             await ReleaseDisplayChordAsyncCmd();
-			DontDisplayAlertLongPress = true;
+			DontDisplayAlertLongPress = false;
             if (App.ExpressOrNotExpressSearch == "ExpressSearch")
             {
                 BtBackToMainPageIsVisible = true;
@@ -913,7 +913,7 @@ partial class MainVM
 			PicOver.Opacity = 1;
 
 		// 1) Deselect selected Notes
-		DeselectAllSelectedNotes();
+		await DeselectAllSelectedNotes();
 		memoVisibleChord = item;
 
 		// 2) Press custom bt if necessary
