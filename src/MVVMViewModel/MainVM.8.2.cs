@@ -54,12 +54,6 @@ public partial class MainVM : BaseVM
 
         CurrentChord = item;
 
-        // pour ne pas afficher une image innapropriée pendant le temps qu'elles se chargent
-        PicOver.Opacity = PicXXX.Opacity = PicUnder.Opacity = 0;
-        // Clearing both sources together keeps a stale picture from showing while the new ones
-        // load.
-        ChordPicSource = ChordPicXXXSource = "";
-
         // sort if already there
         if (memoVisibleChord != null
             && item.Id.Contains('*'))
@@ -68,14 +62,19 @@ public partial class MainVM : BaseVM
 
             // Only the first four '*'-separated fields of the id are compared with the chord
             // already shown, so an id with fewer than four fields throws here. When they match,
-            // the method returns before OpeningChordAsync is set, with the pictures still at
-            // opacity 0 and their sources empty.
+            // the method returns before OpeningChordAsync is set, leaving the pictures as they are.
             if (AA[0] + "*" + AA[1] + "*" + AA[2] + "*" + AA[3] 
                 == memoVisibleChord.Id)
             { 
                 return; 
             }
         }
+
+        // pour ne pas afficher une image innapropriée pendant le temps qu'elles se chargent
+        PicOver.Opacity = PicXXX.Opacity = PicUnder.Opacity = 0;
+        // Clearing both sources together keeps a stale picture from showing while the new ones
+        // load.
+        ChordPicSource = ChordPicXXXSource = "";
 
         // This flag stays true until one of the exits below clears it. The duplicate-chord return
         // above runs before this line and leaves it unchanged.
@@ -133,9 +132,9 @@ public partial class MainVM : BaseVM
         {
             CapoClickedCmd(item.Capo);
         }
-        // int.Parse throws on an empty or non-numeric Capo, so item.Capo must always hold a
-        // number, even though the check above accepts empty.
-        capo = int.Parse(item.Capo);
+        // An empty Capo means no capo; int.Parse throws on a non-numeric Capo, so a non-empty
+        // item.Capo must hold a number.
+        capo = String.IsNullOrEmpty(item.Capo) ? 0 : int.Parse(item.Capo);
 
 
         TransversNavigation.OnChordsPage = false;
