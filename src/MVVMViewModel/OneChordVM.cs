@@ -423,6 +423,12 @@ namespace DorveMex.MVVMViewModel
         void CancelTagCmd()
         {
             tagEntry.Unfocus();
+            if (modifTag)
+            {
+                RegisterTag(memoTagToModify);
+                WriteTag = LangResource.WriteAddTag;
+                modifTag = false;
+            }
             TagEntryText = "";
             TagsSuggestions.Clear();
             OneChordIsVisible = true;
