@@ -142,20 +142,23 @@ public partial class MainPage : ContentPage
 
     async void StartVocal()
     {
-        // This local variable hides the static vocalrecognizer property, so the property is never
-        // assigned here.
-        SpeechRecognizer vocalrecognizer = new SpeechRecognizer();
-        SpeechRecognitionCompilationResult result = await vocalrecognizer.CompileConstraintsAsync();
+        // The recognizer is kept in the static vocalrecognizer property.
+        vocalrecognizer = new SpeechRecognizer();
         var constraint = new SpeechRecognitionListConstraint(new List<string>() { "Stop!" }, "Listen");
         vocalrecognizer.Constraints.Add(constraint);
+        SpeechRecognitionCompilationResult result = await vocalrecognizer.CompileConstraintsAsync();
         // Waits up to 30 s for speech to begin, gives up after 2 s of unrecognized sound, and ends
         // a phrase after 0.5 s of silence.
         vocalrecognizer.Timeouts.InitialSilenceTimeout = TimeSpan.FromSeconds(30);
         vocalrecognizer.Timeouts.BabbleTimeout = TimeSpan.FromSeconds(2);
         vocalrecognizer.Timeouts.EndSilenceTimeout = TimeSpan.FromSeconds(0.5);
 
-        // A result handler is attached, but nothing here starts the continuous session.
+        // A result handler is attached and the continuous session starts once the constraints compile.
         vocalrecognizer.ContinuousRecognitionSession.ResultGenerated += TranslationContinuous_Recognizinged;
+        if (result.Status == SpeechRecognitionResultStatus.Success)
+        {
+            await vocalrecognizer.ContinuousRecognitionSession.StartAsync();
+        }
     }
 
     private void TranslationContinuous_Recognizinged(SpeechContinuousRecognitionSession sender, SpeechContinuousRecognitionResultGeneratedEventArgs args)
@@ -214,9 +217,8 @@ public partial class MainPage : ContentPage
                         }
                         else
                         {
-                            // For a negative offset the index is i plus (i - offset) mod length,
-                            // which can go past the end of the table when i is large.
-                            octava_fixer = i + (i - decideOctave1) % OctaveRegisters.Length;
+                            // For a negative offset the index is (i - offset) mod length.
+                            octava_fixer = (i - decideOctave1) % OctaveRegisters.Length;
                             fret_0_row_1 = OutPutList1[i] + OctaveRegisters[octava_fixer];
                         }
                     }
@@ -232,7 +234,7 @@ public partial class MainPage : ContentPage
                         }
                         else
                         {
-                            octava_fixer = i + (i - decideOctave2) % OctaveRegisters.Length;
+                            octava_fixer = (i - decideOctave2) % OctaveRegisters.Length;
                             fret_0_row_2 = OutPutList2[i] + OctaveRegisters[octava_fixer];
                         }
                     }
@@ -248,7 +250,7 @@ public partial class MainPage : ContentPage
                         }
                         else
                         {
-                            octava_fixer = i + (i - decideOctave3) % OctaveRegisters.Length;
+                            octava_fixer = (i - decideOctave3) % OctaveRegisters.Length;
                             fret_0_row_3 = OutPutList3[i] + OctaveRegisters[octava_fixer];
                         }
                     }
@@ -264,7 +266,7 @@ public partial class MainPage : ContentPage
                         }
                         else
                         {
-                            octava_fixer = i + (i - decideOctave4) % OctaveRegisters.Length;
+                            octava_fixer = (i - decideOctave4) % OctaveRegisters.Length;
                             fret_0_row_4 = OutPutList4[i] + OctaveRegisters[octava_fixer];
                         }
                     }
@@ -280,7 +282,7 @@ public partial class MainPage : ContentPage
                         }
                         else
                         {
-                            octava_fixer = i + (i - decideOctave5) % OctaveRegisters.Length;
+                            octava_fixer = (i - decideOctave5) % OctaveRegisters.Length;
                             fret_0_row_5 = OutPutList5[i] + OctaveRegisters[octava_fixer];
                         }
                     }
@@ -296,7 +298,7 @@ public partial class MainPage : ContentPage
                         }
                         else
                         {
-                            octava_fixer = i + (i - decideOctave6) % OctaveRegisters.Length;
+                            octava_fixer = (i - decideOctave6) % OctaveRegisters.Length;
                             fret_0_row_6 = OutPutList6[i] + OctaveRegisters[octava_fixer];
                         }
                     }
@@ -334,7 +336,7 @@ public partial class MainPage : ContentPage
                         }
                         if (SynthesizerChords)
                         {
-                            PlayFromStream(cadena_fonética);
+                            MainThread.InvokeOnMainThreadAsync(() => PlayFromStream(cadena_fonética)).Wait();
                             Thread.Sleep(1050);
                         }
                     }
@@ -404,7 +406,7 @@ public partial class MainPage : ContentPage
                         }
                         else
                         {
-                            index = i + (i - decideOctave1) % OctaveRegisters.Length;
+                            index = (i - decideOctave1) % OctaveRegisters.Length;
                             fret_0_row_1 = EnglishNotes(OutPutList1[i] + OctaveRegisters[index]);
                             data = (int)MidiNoteData[fret_0_row_1];
                         }
@@ -427,7 +429,7 @@ public partial class MainPage : ContentPage
                         }
                         else
                         {
-                            index = i + (i - decideOctave2) % OctaveRegisters.Length;
+                            index = (i - decideOctave2) % OctaveRegisters.Length;
                             fret_0_row_2 = EnglishNotes(OutPutList2[i] + OctaveRegisters[index]);
                             data += 256 * (int)MidiNoteData[fret_0_row_2];
                         }
@@ -441,7 +443,7 @@ public partial class MainPage : ContentPage
                         }
                         else
                         {
-                            index = i + (i - decideOctave3) % OctaveRegisters.Length;
+                            index = (i - decideOctave3) % OctaveRegisters.Length;
                             fret_0_row_3 = EnglishNotes(OutPutList3[i] + OctaveRegisters[index]);
                             data += 65536 * (int)MidiNoteData[fret_0_row_3];
                         }
@@ -455,7 +457,7 @@ public partial class MainPage : ContentPage
                         }
                         else
                         {
-                            index = i + (i - decideOctave4) % OctaveRegisters.Length;
+                            index = (i - decideOctave4) % OctaveRegisters.Length;
                             fret_0_row_4 = EnglishNotes(OutPutList4[i] + OctaveRegisters[index]);
                             data += 16777216 * (int)MidiNoteData[fret_0_row_4];
                         }
@@ -471,7 +473,7 @@ public partial class MainPage : ContentPage
                         }
                         else
                         {
-                            index = i + (i - decideOctave5) % OctaveRegisters.Length;
+                            index = (i - decideOctave5) % OctaveRegisters.Length;
                             fret_0_row_5 = EnglishNotes(OutPutList5[i] + OctaveRegisters[index]);
                             data += 4294967296 * (int)MidiNoteData[fret_0_row_5];
                         }
@@ -485,7 +487,7 @@ public partial class MainPage : ContentPage
                         }
                         else
                         {
-                            index = i + (i - decideOctave6) % OctaveRegisters.Length;
+                            index = (i - decideOctave6) % OctaveRegisters.Length;
                             fret_0_row_6 = EnglishNotes(OutPutList6[i] + OctaveRegisters[index]);
                             data += 1099511627776 * (int)MidiNoteData[fret_0_row_6];
                         }
@@ -636,7 +638,7 @@ public partial class MainPage : ContentPage
                                     {
                                         if (fret_0_row_1F)
                                         {
-                                            index = (i + (i - decideOctave1) % OctaveRegisters.Length);
+                                            index = (i - decideOctave1) % OctaveRegisters.Length;
                                             fret_0_row_1 = mScale + "/_" + OctaveRegisters[index % OctaveRegisters.Length] + "_";
                                             fret_0_row_1 = key + fret_0_row_1;
                                         }
@@ -645,7 +647,7 @@ public partial class MainPage : ContentPage
                                     {
                                         if (fret_0_row_1F)
                                         {
-                                            index = (i + (i - decideOctave1) % OctaveRegisters.Length);
+                                            index = (i - decideOctave1) % OctaveRegisters.Length;
                                             // Indexes the string list at i + length -
                                             // octavesumation, which reads ahead of the current
                                             // step.
@@ -678,7 +680,7 @@ public partial class MainPage : ContentPage
                                     {
                                         if (fret_0_row_2F)
                                         {
-                                            index = i + (i - decideOctave2) % OctaveRegisters.Length;
+                                            index = (i - decideOctave2) % OctaveRegisters.Length;
                                             fret_0_row_2 = mScale + "/_" + OctaveRegisters[index];
                                             fret_0_row_2 = Left(fret_0_row_2, fret_0_row_2.Length - 1);
                                             fret_0_row_2 = fret_0_row_2 + "";
@@ -698,7 +700,7 @@ public partial class MainPage : ContentPage
                                 {
                                     if (fret_0_row_2F)
                                     {
-                                        index = i + decideOctave2 % OctaveRegisters.Length;
+                                        index = (i + decideOctave2) % OctaveRegisters.Length;
                                         fret_0_row_2 = mScale + "/_" + OctaveRegisters[index];
                                         fret_0_row_2 = Left(fret_0_row_2, fret_0_row_2.Length - 1);
                                         fret_0_row_2 = fret_0_row_2 + "";
@@ -713,7 +715,7 @@ public partial class MainPage : ContentPage
                                     {
                                         if (fret_0_row_3F)
                                         {
-                                            fret_0_row_3 = mScale + "/_" + OctaveRegisters[i + (i - decideOctave3) % OctaveRegisters.Length];
+                                            fret_0_row_3 = mScale + "/_" + OctaveRegisters[(i - decideOctave3) % OctaveRegisters.Length];
                                             fret_0_row_3 = Left(fret_0_row_3, fret_0_row_3.Length - 1);
                                             fret_0_row_3 = fret_0_row_3 + "";
                                         }
@@ -732,7 +734,7 @@ public partial class MainPage : ContentPage
                                 {
                                     if (fret_0_row_3F)
                                     {
-                                        fret_0_row_3 = mScale + "/_" + OctaveRegisters[i + decideOctave3 % OctaveRegisters.Length];
+                                        fret_0_row_3 = mScale + "/_" + OctaveRegisters[(i + decideOctave3) % OctaveRegisters.Length];
                                         fret_0_row_3 = Left(fret_0_row_3, fret_0_row_3.Length - 1);
                                         fret_0_row_3 = fret_0_row_3 + "";
                                     }
@@ -746,7 +748,7 @@ public partial class MainPage : ContentPage
                                     {
                                         if (fret_0_row_4F)
                                         {
-                                            fret_0_row_4 = mScale + "/_" + OctaveRegisters[i + (i - decideOctave4) % OctaveRegisters.Length];
+                                            fret_0_row_4 = mScale + "/_" + OctaveRegisters[(i - decideOctave4) % OctaveRegisters.Length];
                                             fret_0_row_4 = Right(fret_0_row_4, fret_0_row_4.Length - 1);
                                             fret_0_row_4 = "_" + fret_0_row_4 + "!";
                                         }
@@ -765,7 +767,7 @@ public partial class MainPage : ContentPage
                                 {
                                     if (fret_0_row_4F)
                                     {
-                                        fret_0_row_4 = mScale + "/_" + OctaveRegisters[i + decideOctave4 % OctaveRegisters.Length];
+                                        fret_0_row_4 = mScale + "/_" + OctaveRegisters[(i + decideOctave4) % OctaveRegisters.Length];
                                         fret_0_row_4 = Right(fret_0_row_4, fret_0_row_4.Length - 1);
                                         fret_0_row_4 = "_" + fret_0_row_4 + "!";
                                     }
@@ -779,7 +781,7 @@ public partial class MainPage : ContentPage
                                     {
                                         if (fret_0_row_5F)
                                         {
-                                            fret_0_row_5 = mScale + "/_" + OctaveRegisters[i + (i - decideOctave5) % OctaveRegisters.Length];
+                                            fret_0_row_5 = mScale + "/_" + OctaveRegisters[(i - decideOctave5) % OctaveRegisters.Length];
                                             fret_0_row_5 = Right(fret_0_row_5, fret_0_row_5.Length - 1);
                                             fret_0_row_5 = "_" + fret_0_row_5 + "!";
                                         }
@@ -798,7 +800,7 @@ public partial class MainPage : ContentPage
                                 {
                                     if (fret_0_row_5F)
                                     {
-                                        fret_0_row_5 = mScale + "/_" + OctaveRegisters[i + decideOctave5 % OctaveRegisters.Length];
+                                        fret_0_row_5 = mScale + "/_" + OctaveRegisters[(i + decideOctave5) % OctaveRegisters.Length];
                                         fret_0_row_5 = Right(fret_0_row_5, fret_0_row_5.Length - 1);
                                         fret_0_row_5 = "_" + fret_0_row_5 + "!";
                                     }
@@ -812,7 +814,7 @@ public partial class MainPage : ContentPage
                                     {
                                         if (fret_0_row_6F)
                                         {
-                                            fret_0_row_6 = mScale + "/_" + OctaveRegisters[i + (i - decideOctave6) % OctaveRegisters.Length];
+                                            fret_0_row_6 = mScale + "/_" + OctaveRegisters[(i - decideOctave6) % OctaveRegisters.Length];
                                             fret_0_row_6 = Right(fret_0_row_6, fret_0_row_6.Length - 1);
                                             fret_0_row_6 = "_" + fret_0_row_6 + "!";
                                         }
@@ -831,7 +833,7 @@ public partial class MainPage : ContentPage
                                 {
                                     if (fret_0_row_6F)
                                     {
-                                        fret_0_row_6 = mScale + "/_" + OctaveRegisters[i + decideOctave6 % OctaveRegisters.Length];
+                                        fret_0_row_6 = mScale + "/_" + OctaveRegisters[(i + decideOctave6) % OctaveRegisters.Length];
                                         fret_0_row_6 = Right(fret_0_row_6, fret_0_row_6.Length - 1);
                                         fret_0_row_6 = "_" + fret_0_row_6 + "!";
                                     }
@@ -849,7 +851,7 @@ public partial class MainPage : ContentPage
                                     {
                                         if (fret_0_row_1F)
                                         {
-                                            index = (i + (i - decideOctave1) % OctaveRegisters.Length);
+                                            index = (i - decideOctave1) % OctaveRegisters.Length;
                                             fret_0_row_1 = OctaveRegisters[index];
                                             fret_0_row_1 = key + fret_0_row_1;
                                         }
@@ -858,7 +860,7 @@ public partial class MainPage : ContentPage
                                     {
                                         if (fret_0_row_1F)
                                         {
-                                            index = (i + (i - decideOctave1) % OctaveRegisters.Length);
+                                            index = (i - decideOctave1) % OctaveRegisters.Length;
                                             fret_0_row_1 = OutPutList1[i + (OctaveRegisters.Length - octavesumation)];
                                             fret_0_row_1 = key + fret_0_row_1;
                                         }
@@ -886,7 +888,7 @@ public partial class MainPage : ContentPage
                                     {
                                         if (fret_0_row_2F)
                                         {
-                                            index = i + (i - decideOctave2) % OctaveRegisters.Length;
+                                            index = (i - decideOctave2) % OctaveRegisters.Length;
                                             fret_0_row_2 = OctaveRegisters[index];
                                             fret_0_row_2 = Left(fret_0_row_2, fret_0_row_2.Length - 1);
                                             fret_0_row_2 = fret_0_row_2 + "";
@@ -905,7 +907,7 @@ public partial class MainPage : ContentPage
                                 {
                                     if (fret_0_row_2F)
                                     {
-                                        index = i + decideOctave2 % OctaveRegisters.Length;
+                                        index = (i + decideOctave2) % OctaveRegisters.Length;
                                         fret_0_row_2 = OctaveRegisters[index];
                                         fret_0_row_2 = Left(fret_0_row_2, fret_0_row_2.Length - 1);
                                         fret_0_row_2 = fret_0_row_2 + "";
@@ -920,7 +922,7 @@ public partial class MainPage : ContentPage
                                     {
                                         if (fret_0_row_3F)
                                         {
-                                            fret_0_row_3 = OctaveRegisters[i + (i - decideOctave3) % OctaveRegisters.Length];
+                                            fret_0_row_3 = OctaveRegisters[(i - decideOctave3) % OctaveRegisters.Length];
                                             fret_0_row_3 = Left(fret_0_row_3, fret_0_row_3.Length - 1);
                                             fret_0_row_3 = fret_0_row_3 + "";
                                         }
@@ -938,7 +940,7 @@ public partial class MainPage : ContentPage
                                 {
                                     if (fret_0_row_3F)
                                     {
-                                        fret_0_row_3 = OctaveRegisters[i + decideOctave3 % OctaveRegisters.Length];
+                                        fret_0_row_3 = OctaveRegisters[(i + decideOctave3) % OctaveRegisters.Length];
                                         fret_0_row_3 = Left(fret_0_row_3, fret_0_row_3.Length - 1);
                                         fret_0_row_3 = fret_0_row_3 + "";
                                     }
@@ -952,7 +954,7 @@ public partial class MainPage : ContentPage
                                     {
                                         if (fret_0_row_4F)
                                         {
-                                            fret_0_row_4 = OctaveRegisters[i + (i - decideOctave4) % OctaveRegisters.Length];
+                                            fret_0_row_4 = OctaveRegisters[(i - decideOctave4) % OctaveRegisters.Length];
                                             fret_0_row_4 = "_" + fret_0_row_4 + "!";
                                         }
                                     }
@@ -969,7 +971,7 @@ public partial class MainPage : ContentPage
                                 {
                                     if (fret_0_row_4F)
                                     {
-                                        fret_0_row_4 = OctaveRegisters[i + decideOctave4 % OctaveRegisters.Length];
+                                        fret_0_row_4 = OctaveRegisters[(i + decideOctave4) % OctaveRegisters.Length];
                                         fret_0_row_4 = "_" + fret_0_row_4 + "!";
                                     }
                                 }
@@ -982,7 +984,7 @@ public partial class MainPage : ContentPage
                                     {
                                         if (fret_0_row_5F)
                                         {
-                                            fret_0_row_5 = OctaveRegisters[i + (i - decideOctave5) % OctaveRegisters.Length];
+                                            fret_0_row_5 = OctaveRegisters[(i - decideOctave5) % OctaveRegisters.Length];
                                             fret_0_row_5 = "_" + fret_0_row_5 + "!";
                                         }
                                     }
@@ -999,7 +1001,7 @@ public partial class MainPage : ContentPage
                                 {
                                     if (fret_0_row_5F)
                                     {
-                                        fret_0_row_5 = OctaveRegisters[i + decideOctave5 % OctaveRegisters.Length];
+                                        fret_0_row_5 = OctaveRegisters[(i + decideOctave5) % OctaveRegisters.Length];
                                         fret_0_row_5 = "_" + fret_0_row_5 + "!";
 
                                     }
@@ -1013,7 +1015,7 @@ public partial class MainPage : ContentPage
                                     {
                                         if (fret_0_row_6F)
                                         {
-                                            fret_0_row_6 = OctaveRegisters[i + (i - decideOctave6) % OctaveRegisters.Length];
+                                            fret_0_row_6 = OctaveRegisters[(i - decideOctave6) % OctaveRegisters.Length];
                                             fret_0_row_6 = "_" + fret_0_row_6 + "!";
                                         }
                                     }
@@ -1030,7 +1032,7 @@ public partial class MainPage : ContentPage
                                 {
                                     if (fret_0_row_6F)
                                     {
-                                        fret_0_row_6 = OctaveRegisters[i + decideOctave6 % OctaveRegisters.Length];
+                                        fret_0_row_6 = OctaveRegisters[(i + decideOctave6) % OctaveRegisters.Length];
                                         fret_0_row_6 = "_" + fret_0_row_6 + "!";
                                     }
                                 }
@@ -1050,10 +1052,10 @@ public partial class MainPage : ContentPage
                 // not part of what is played.
                 streamer = Int32.Parse(MidiValueCommunicator);
                 DoMIDIMusic((streamer, velocity));
-                Thread.Sleep(1050);
+                await Task.Delay(1050);
             }
         }
-        Thread.Sleep(1050);
+        await Task.Delay(1050);
         await Task.Run(() =>
         {
             if (!_otriggered && firstPlay)
