@@ -70,7 +70,7 @@ public partial class MainPage : ContentPage
 
     public async Task<Boolean> onDisplayAlert(string message)
     {
-        return await DisplayActionSheet("Warning!", message, null, "Ok", "Cancel") == "Ok";
+        return await DisplayAlert("Warning!", message, "Ok", "Cancel");
     }
 
     public void onDisplayAlertProcess(string message)
@@ -348,6 +348,7 @@ public partial class MainPage : ContentPage
         EnableFreqSelection = true;
         EnableFreqSelection = true;
         Enable_freq();
+        _A_ = 440;
         Preferences.Set("Frecuency", "440");
         Background.hz = _A_;
     }
