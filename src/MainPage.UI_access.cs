@@ -915,9 +915,9 @@ public partial class MainPage : ContentPage
                             }
                         default:
                             {
-                                // Unlike the other _16 defaults, this one uses "_all_" and adds
+                                // Like some other _16 defaults, this one uses "_all_" without
                                 // "_A".
-                                return "Solo0/" + escala + "_all_" + s.ToString() + "_A";
+                                return "Solo0/" + escala + "_all_" + s.ToString();
                             }
                     }
                 }
