@@ -760,9 +760,9 @@ public partial class MainVM : BaseVM
         }
         catch
         {
-            DontDisplayAlertLongPress = false; 
-            await ReleaseDisplayChordAsyncCmd();
             DontDisplayAlertLongPress = true;
+            await ReleaseDisplayChordAsyncCmd();
+            DontDisplayAlertLongPress = false;
             if (App.ExpressOrNotExpressSearch == "ExpressSearch")
             {
                 BtBackToMainPageIsVisible = true;
