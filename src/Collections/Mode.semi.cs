@@ -22,7 +22,7 @@ public partial class Mode : ContentPage
         QButton_clicked(kle, EventArgs.Empty!);
         
         var builder = new ConfigurationBuilder().AddJsonFile("Resources/Raw/appsettings.json");
-        appAsset = new((IConfigurationRoot)builder.Build().GetSection("Asset"));  // hier wird Asset zusammengebaut
+        appAsset = new(new ConfigurationBuilder().AddInMemoryCollection(builder.Build().GetSection("Asset").AsEnumerable(true)).Build());  // hier wird Asset zusammengebaut
         // appAsset is never null right after construction, so Events is null only when Data.Event
         // is.
         Events   = appAsset?.Data.Event;   // > go an Pickit
