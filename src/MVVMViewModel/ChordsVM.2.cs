@@ -1398,23 +1398,23 @@ public class ChordsVM : BaseVM
             firstSearchHaveBeenDone = !string.IsNullOrEmpty(tonicWanted) || !string.IsNullOrEmpty(TagWanted);
             if (firstSearchHaveBeenDone && string.IsNullOrEmpty(TagWanted))
             {
-                // The constructor blocks on this task, so the page is not shown until the cached
-                // list or the tag search has finished.
-                Task.Run(async () =>
+                // Runs on the main thread; the restore sets its own button states once the list is
+                // back, after those set below.
+                MainThread.BeginInvokeOnMainThread(async () =>
                 {
                     await RunActInd();
                     UseMemoToByPassSearchChords();
                     await StopActInd();
-                }).Wait();
+                });
             }
             else if (!string.IsNullOrEmpty(TagWanted))
             {
-                Task.Run(async () =>
+                MainThread.BeginInvokeOnMainThread(async () =>
                 {
                     await RunActInd();
                     await UpdateListOfChordsAsync();
                     await StopActInd();
-                }).Wait();
+                });
             }
             else
             {
