@@ -156,6 +156,22 @@ public class NeckTests
         string printed = Printed(host, () => vm.PlayGammeCommand.Execute("Fast"));
         Assert.Contains("[audio] play C3.mp3", printed);
         Assert.Contains("[audio] play D3.mp3", printed);
+
+        // Leaving the scale puts back the chord read before it, and none once its notes were taken off.
+        vm.ModeGammeStartOrQuitCommand.Execute(null);
+        host.Settle();
+        vm.RefreshButtonCommand.Execute(null);
+        host.Settle();
+        Tap(host, vm, CMajor);
+        foreach (string tonic in new[] { "C", "" })
+        {
+            vm.ModeGammeStartOrQuitCommand.Execute(null);
+            host.Settle();
+            vm.ModeGammeStartOrQuitCommand.Execute(null);
+            host.Settle();
+            Assert.Equal(tonic, vm.DisplayTonic);
+            Tap(host, vm, CMajor);
+        }
     }
 
     // Silent mode, switched in the settings: a note tapped on the neck makes no sound.

@@ -59,7 +59,7 @@ public class OneChordTests
     }
 
     [Fact]
-    public void RenamingATagReplacesIt()
+    public void RenamingATagReplacesItAndACancelledRenameKeepsIt()
     {
         var host = Start.App();
         var vm = SaveChordOnTheNeck(host);
@@ -72,6 +72,11 @@ public class OneChordTests
 
         Assert.Equal(new[] { "Bebop", "Blues" }, vm.OneChordTagsSource);
         Assert.Equal(Mark + "Blues" + Mark + "Bebop", App.userChords.Single().Tags);
+
+        vm.TapModifTagCommand.Execute("Blues");
+        host.Tap(host.Find("BtCancelTag"));
+        host.Settle();
+        Assert.Equal(Mark + "Bebop" + Mark + "Blues", App.userChords.Single().Tags);
     }
 
     [Fact]
