@@ -78,7 +78,7 @@ namespace DorveMex
             Binding.Create(static (BaseVM vm) => vm.ChordsButtonStyleHeight),
         };
 
-        // Another app's start (SearchViewModel, AppShell): kept out of the build; App.19 holds this app's constructor.
+        // Another app's start (SearchViewModel, AppShell): kept out of the build; App.StartupAndBbNoteTemplate.cs holds this app's constructor.
 #if false
         /// <summary>
         /// Keeps the injected search view model referenced for the lifetime of the application

@@ -5,7 +5,7 @@ namespace DorveMex
 {
     public partial class App : Application
     {
-        // Another app's start (LangResource.Load, AppShell): kept out of the build; App.19 holds this app's constructor.
+        // Another app's start (LangResource.Load, AppShell): kept out of the build; App.StartupAndBbNoteTemplate.cs holds this app's constructor.
 #if false
         public App()
         {

@@ -7,7 +7,7 @@ namespace DorveMex
 {
     public partial class App : Application
     {
-        // Another app's start (SetCulture, AppShell): kept out of the build; App.19 holds this app's constructor.
+        // Another app's start (SetCulture, AppShell): kept out of the build; App.StartupAndBbNoteTemplate.cs holds this app's constructor.
 #if false
         /// <summary>
         /// SetCulture runs before InitializeComponent so that resources and LangResource strings

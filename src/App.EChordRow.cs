@@ -6,7 +6,7 @@ namespace DorveMex;
 
 public partial class App : Microsoft.Maui.Controls.Application
 {
-	// Another app's start (a page handed in, CreateWindow): kept out of the build; App.19 holds this app's constructor.
+	// Another app's start (a page handed in, CreateWindow): kept out of the build; App.StartupAndBbNoteTemplate.cs holds this app's constructor.
 #if false
 	/// <summary>
 	/// The page handed in by the caller; it becomes the root of the window created below.

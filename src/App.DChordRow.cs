@@ -3,7 +3,7 @@ using Microsoft.Maui.Controls.Shapes;
 
 namespace DorveMex {
     public partial class App : Application {
-        // Another app's start (NavPage): kept out of the build; App.19 holds this app's constructor.
+        // Another app's start (NavPage): kept out of the build; App.StartupAndBbNoteTemplate.cs holds this app's constructor.
 #if false
         public App() {
             InitializeComponent();

@@ -4,7 +4,7 @@ using DorveMex.Resources.Lang;
 namespace DorveMex;
 public partial class App : Application
 {
-	// The same start as App.19's constructor, which this app builds; kept out of the build.
+	// The same start as the constructor of App.StartupAndBbNoteTemplate.cs, which this app builds; kept out of the build.
 #if false
 	/// <summary>
 	/// Wraps the main page in a navigation page so a bar shows; its colour comes from an
