@@ -14,7 +14,7 @@ public partial class App
 	public static Color CreaIdMancheColor;
 	// The app's background.
 	public static Color fabulusFond;
-	// Default background of the fret labels of the chord search (black in ChordsVM.2).
+	// Default background of the fret labels of the chord search (black in ChordsVM).
 	public static Color valrotraFond = Colors.Black;
 	// Quiz: border and toast colours of a right and of a wrong answer.
 	public static Color ColorValidation = Colors.Green;
