@@ -5,7 +5,7 @@ using Xunit;
 
 namespace DorveMex.Tests;
 
-// My Account (J18): the section of the user's status, restoring an access, contact; the rating prompt (J19).
+// My Account: the section of the user's status, restoring an access, contact; the rating prompt.
 public class AccountTests
 {
     static AccountVM OpenAccount(HostApp host)

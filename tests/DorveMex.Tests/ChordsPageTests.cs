@@ -10,7 +10,7 @@ using static DorveMex.MVVMModel.Chord;
 
 namespace DorveMex.Tests;
 
-// The chord search (J11): the search as the page runs it, then the filters it rests on.
+// The chord search: the search as the page runs it, then the filters it rests on.
 public class ChordsPageTests
 {
     // Opens the search with the navigation bar's command, as the neck does, on a fresh last search.

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace DorveMex.Tests;
 
-// The guide (J14): its six sections open and close, their pages turn and wrap, go-to leads to a named page.
+// The guide: its six sections open and close, their pages turn and wrap, go-to leads to a named page.
 public class GuideTests
 {
     static GuideVM OpenGuide(HostApp host)

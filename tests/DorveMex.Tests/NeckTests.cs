@@ -8,7 +8,7 @@ using static DorveMex.MVVMModel.Chord;
 
 namespace DorveMex.Tests;
 
-// The guitar-neck jobs (J1-J10, J19), each through the MainVM that MainPage builds at the start.
+// The guitar-neck jobs, each through the MainVM that MainPage builds at the start.
 public class NeckTests
 {
     // Starts the program with these saved preferences; the neck is the page shown. The state an
@@ -55,7 +55,7 @@ public class NeckTests
     }
 
     [Fact]
-    public void J1_TheAppOpensOnTheNeckInTheSavedLanguage()
+    public void TheAppOpensOnTheNeckInTheSavedLanguage()
     {
         var (host, vm) = Neck((StorageConstants.UserPrefLanguage, "fr"));
 
@@ -69,7 +69,7 @@ public class NeckTests
     }
 
     [Fact]
-    public void J2_NotesTappedOnTheNeckNameTheChord()
+    public void NotesTappedOnTheNeckNameTheChord()
     {
         var (host, vm) = IdNeck();
         Tap(host, vm, CMajor);
@@ -80,7 +80,7 @@ public class NeckTests
     }
 
     [Fact]
-    public void J3_TonicAndColourButtonsPutTheChordOnTheNeckAndStepThroughItsPositions()
+    public void TonicAndColourButtonsPutTheChordOnTheNeckAndStepThroughItsPositions()
     {
         var (host, vm) = Neck();
         vm.TonicButtonCommand.Execute("3");
@@ -107,7 +107,7 @@ public class NeckTests
     }
 
     [Fact]
-    public void J4_TheCapoGoesOnAFretAndComesOff()
+    public void TheCapoGoesOnAFretAndComesOff()
     {
         var (host, vm) = IdNeck();
         vm.CapoClickedCommand.Execute("3");
@@ -120,7 +120,7 @@ public class NeckTests
     }
 
     [Fact]
-    public void J5_StringsAreTunedBackToStandardAndSavedAsAPreset()
+    public void StringsAreTunedBackToStandardAndSavedAsAPreset()
     {
         var (host, vm) = IdNeck();
         vm.TuneDownCommand.Execute("1");
@@ -143,7 +143,7 @@ public class NeckTests
     }
 
     [Fact]
-    public void J6_AScaleIsShownOnTheNeckAndPlayed()
+    public void AScaleIsShownOnTheNeckAndPlayed()
     {
         var (host, vm) = IdNeck();
         Tap(host, vm, Num(2, 3));
@@ -186,7 +186,7 @@ public class NeckTests
     }
 
     [Fact]
-    public void J7_TheChordIsPlayedAndInSilentModeATappedNoteIsNotHeard()
+    public void TheChordIsPlayedAndInSilentModeATappedNoteIsNotHeard()
     {
         var (host, vm) = IdNeck();
         Tap(host, vm, CMajor);
@@ -201,7 +201,7 @@ public class NeckTests
     }
 
     [Fact]
-    public void J8_NotesOrIntervalsAndTheLeftHandedNeck()
+    public void NotesOrIntervalsAndTheLeftHandedNeck()
     {
         var (host, vm) = IdNeck();
         Tap(host, vm, CMajor);
@@ -216,7 +216,7 @@ public class NeckTests
     }
 
     [Fact]
-    public void J9_TheQuizPlaysAChordAndChecksTheAnswer()
+    public void TheQuizPlaysAChordAndChecksTheAnswer()
     {
         var (host, vm) = IdNeck();
         vm.QuizzStartOrQuitCommand.Execute("StartOrQuit");
@@ -246,7 +246,7 @@ public class NeckTests
     }
 
     [Fact]
-    public void J10_TheChordIsSharedSavedAndABasicChordHasItsPicture()
+    public void TheChordIsSharedSavedAndABasicChordHasItsPicture()
     {
         var (host, vm) = Neck();
         Assert.Equal("pic_Abasic01L", vm.ChordPicSource.Split('/').Last());
@@ -260,7 +260,7 @@ public class NeckTests
     }
 
     [Fact]
-    public void J19_TheRatingIsAskedOnABackToTheNeckAfterAChordPicture()
+    public void TheRatingIsAskedOnABackToTheNeckAfterAChordPicture()
     {
         var (host, vm) = Neck();
         using var answers = Start.Answering(() => "Yes");

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace DorveMex.Tests;
 
-// J16: the circle of fifths, opened from the navigation bar.
+// The circle of fifths, opened from the navigation bar.
 public class QuintePageTests
 {
     static QuinteVM OpenQuinte(HostApp host)

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace DorveMex.Tests;
 
-// Settings and help (J17): language, hand and sound mode, site, mail; each setting kept for the next start.
+// Settings and help: language, hand and sound mode, site, mail; each setting kept for the next start.
 public class SettingsTests
 {
     static QuestionsVM OpenSettings(HostApp host)

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace DorveMex.Tests;
 
-// J15: the transposer, opened from the navigation bar.
+// The transposer, opened from the navigation bar.
 public class TransposePageTests
 {
     static TransposeVM OpenTransposer(HostApp host)

@@ -7,7 +7,7 @@ using static DorveMex.MVVMModel.Chord;
 
 namespace DorveMex.Tests;
 
-// J13: the tuning presets screen, reached from the neck's "Tuning presets" button.
+// The tuning presets screen, reached from the neck's "Tuning presets" button.
 public class TuningPresetsTests
 {
     static (HostApp host, TuningPresetsVM vm) OpenPresets(string data = null)
