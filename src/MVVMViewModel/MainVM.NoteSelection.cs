@@ -509,10 +509,10 @@ public partial class MainVM : BaseVM
         string strNumNotes = string.Join<string>("-", tmpStrInt);
         var strNote = Transvers.ConvertNoteToDieseStrNote(MainPage.Tonic);
         // "u" is added only when saving, marking a user chord.
-        string sss = Add_u ? "u" : "";  /// u indique un accord utilisateur mais seulement à l'initialization, par exemple si l'utilisateur le rejoue et le montre l'écran sera u, le compte restera donc 0 
-        string tmp1 = strNote + "*" + capo.ToString() + "*" + Transvers.ConvertTuningToTuningStr(tuning) + "*" + strNumNotes + sss;
-        string tmp2 = Transvers.GiveCapoAndScroll(capo, FirstFret, LastFret);
-        Chord chord = new(tmp1, DisplayChordColor, DisplayInfoChordsName, FirstFret.ToString(), LastFret.ToString(), tmp2, "");
+        string userChordMark = Add_u ? "u" : "";  /// u indique un accord utilisateur mais seulement à l'initialization, par exemple si l'utilisateur le rejoue et le montre l'écran sera u, le compte restera donc 0 
+        string id = strNote + "*" + capo.ToString() + "*" + Transvers.ConvertTuningToTuningStr(tuning) + "*" + strNumNotes + userChordMark;
+        string capoAndScroll = Transvers.GiveCapoAndScroll(capo, FirstFret, LastFret);
+        Chord chord = new(id, DisplayChordColor, DisplayInfoChordsName, FirstFret.ToString(), LastFret.ToString(), capoAndScroll, "");
         return chord;
     }
 

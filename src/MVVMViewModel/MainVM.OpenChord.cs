@@ -58,12 +58,12 @@ public partial class MainVM : BaseVM
         if (memoVisibleChord != null
             && item.Id.Contains('*'))
         {
-            var AA = item.Id.Split("*");
+            var idFields = item.Id.Split("*");
 
             // Only the first four '*'-separated fields of the id are compared with the chord
             // already shown, so an id with fewer than four fields throws here. When they match,
             // the method returns before OpeningChordAsync is set, leaving the pictures as they are.
-            if (AA[0] + "*" + AA[1] + "*" + AA[2] + "*" + AA[3] 
+            if (idFields[0] + "*" + idFields[1] + "*" + idFields[2] + "*" + idFields[3] 
                 == memoVisibleChord.Id)
             { 
                 return; 
