@@ -80,7 +80,7 @@ public partial class ChordsPage : ContentPage
 			};
 			// The localization extension is called directly with a null service provider to get a
 			// binding, so the text follows language changes just as it would in XAML.
-			firstLine.SetBinding(Label.TextProperty, ((IMarkupExtension<BindingBase>)new LocalizationExtension { Key = "MoreResults01" }).ProvideValue(null));
+			firstLine.SetBinding(Label.TextProperty, new LocalizationExtension { Key = "MoreResults01" }.ProvideValue(null));
 			firstLine.SetBinding(Label.FontSizeProperty, new Binding("X2LsizeScaled", BindingMode.OneTime));
 			stack.Children.Add(firstLine);
 
@@ -91,7 +91,7 @@ public partial class ChordsPage : ContentPage
 				Margin = new Thickness(0, 0, 0, 8),
 				TextColor = Microsoft.Maui.Graphics.Colors.YellowGreen
 			};
-			secondLine.SetBinding(Label.TextProperty, ((IMarkupExtension<BindingBase>)new LocalizationExtension { Key = "MoreResults02" }).ProvideValue(null));
+			secondLine.SetBinding(Label.TextProperty, new LocalizationExtension { Key = "MoreResults02" }.ProvideValue(null));
 			secondLine.SetBinding(Label.FontSizeProperty, new Binding("X2LsizeScaled", BindingMode.OneTime));
 			stack.Children.Add(secondLine);
 

@@ -50,11 +50,11 @@ namespace DorveMex.MVVMView
             __grid3 = new Grid();
             // The same converter gets the whole chord item. The "G" and "D" parameters select the
             // colour for each half.
-            __grid3.SetBinding(VisualElement.BackgroundColorProperty, new Binding(".", converter: (IValueConverter)FindResource("TonicToBgColorConv"), converterParameter: (object)"G"));
+            __grid3.SetBinding(VisualElement.BackgroundColorProperty, new Binding(".", converter: (IValueConverter)FindResource("TonicToBgColorConv"), converterParameter: "G"));
             __grid2.Children.Add(__grid3);
             __grid4 = new Grid();
             __grid4.SetValue(Grid.ColumnProperty, 1);
-            __grid4.SetBinding(VisualElement.BackgroundColorProperty, new Binding(".", converter: (IValueConverter)FindResource("TonicToBgColorConv"), converterParameter: (object)"D"));
+            __grid4.SetBinding(VisualElement.BackgroundColorProperty, new Binding(".", converter: (IValueConverter)FindResource("TonicToBgColorConv"), converterParameter: "D"));
             __grid2.Children.Add(__grid4);
             __grid1.Children.Add(__grid2);
 

@@ -103,7 +103,7 @@ namespace DorveMex.MVVMViewModel
                                     // Notes the user already selected keep the displayed chord
                                     // colour. Other matching positions get the colour derived from
                                     // the wanted signature.
-                                    if (((ICollection<int>)tempDict.Keys).Contains(i))
+                                    if (tempDict.Keys.Contains(i))
                                     {
                                         usedColor = DisplayChordColor;
                                     }

@@ -493,7 +493,7 @@ namespace DorveMex.MVVMViewModel
         {
             // Chord colours slide off by one column width before the scale notes slide in, and
             // their visibility flag is set back to true.
-            GridChordsColorView.TranslateTo((double)(App.staticColumnLatDWidth), 0, 200, Easing.CubicOut);
+            GridChordsColorView.TranslateTo(App.staticColumnLatDWidth, 0, 200, Easing.CubicOut);
             GridGammeViewIsVisible = true;
             FlexLayoutGridGammeView.TranslateTo(0, 0, 200, Easing.CubicOut);
             GridChordsColorViewIsVisible = true;
@@ -502,7 +502,7 @@ namespace DorveMex.MVVMViewModel
         public void HideGridGammeNotes()
         {
             ListGammeIsVisible = GridGammeNameIsVisible = GridGammeMatchIsVisible = GridGammeViewIsVisible = GridOpenGammeIsVisible = false;
-            FlexLayoutGridGammeView.TranslateTo((double)(App.staticColumnLatDWidth), 0, 200, Easing.CubicOut);
+            FlexLayoutGridGammeView.TranslateTo(App.staticColumnLatDWidth, 0, 200, Easing.CubicOut);
             GridPlayGammeIsVisible = false;
         }
 
@@ -537,7 +537,7 @@ namespace DorveMex.MVVMViewModel
 
         public void HideGridTonics()
         {
-            GridTonicsView.TranslateTo(-(double)(App.staticColumnLatDWidth), 0, 200, Easing.CubicOut);
+            GridTonicsView.TranslateTo(-App.staticColumnLatDWidth, 0, 200, Easing.CubicOut);
         }
 
         
